@@ -398,14 +398,13 @@ public class carComponent : MonoBehaviour
 			for (int i = 0; i < GameManager.cochesTemporada.Count; i++) {
 				if (GameManager.cochesTemporada[i].nombreConductor == nameDriver) {
 					miCocheDeTemporada = GameManager.cochesTemporada[i];
-					// This return leaves Start as soon as a season record is found. The later
-					// lines, the powUpindex reset and the unbreakable check, then do not run for
-					// that car.
-					return;
+					break;
 				}
 			}
+			if (miCocheDeTemporada == null) {
 			miCocheDeTemporada = new CocheTemporadaStats (nameDriver, 0, 0, nameTeam, "0", 0, 0, 0f);
 			GameManager.cochesTemporada.Add (miCocheDeTemporada);	
+			}
 		}
 		powUpindex = -1;
 
@@ -643,7 +642,7 @@ public class carComponent : MonoBehaviour
 				if (necesitoReparacion) {
 					counter += Time.unscaledDeltaTime;
 
-					if (Application.loadedLevelName == "16_Sochi")
+					if (Application.loadedLevelName == "16_Sochi_MD")
 					{
 						if (counter >= 1) {
 							necesitoReparacion = false;
@@ -2218,7 +2217,7 @@ public class carComponent : MonoBehaviour
 		}
 
 		if (IRDSStatistics.GetCurrentCar () != null) {
-			if(Application.loadedLevelName == "06_Monaco" && other.transform.tag == "scenario" )
+			if(Application.loadedLevelName == "06_Monaco_MD" && other.transform.tag == "scenario" )
 			{
 				raceMan.logroPerfeccion = false;
 			}

@@ -64,8 +64,8 @@ public class powUpCube : MonoBehaviour {
 	}
 
 	public void SonidoPw(int pwi){
-		// Plays only when Sonido_Status is false, the opposite of the check in Update.
-		if(!GameManager.Sonido_Status){
+		// Plays only when Sonido_Status is true, as the check in Update.
+		if(GameManager.Sonido_Status){
 			audio.clip = PwSounds[pwi];
 			audio.Play();
 		}

@@ -11,11 +11,11 @@ public class sonidoON_OFF : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// A true Sonido_Status mutes this click sound.
+		// The click sounds while Sonido_Status is true (sound on).
 		if(GameManager.Sonido_Status){
-			soundClick.mute = true;
-		}else{
 			soundClick.mute = false;
+		}else{
+			soundClick.mute = true;
 		}
 
 
