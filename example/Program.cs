@@ -17,6 +17,19 @@ public static class Program
 	public static void RegisterScenes()
 	{
 		Engine.RegisterScene("Init", EscenaInit.Build);
+		Engine.RegisterScene("Entrada", EscenaEntrada.Build);
+		Engine.RegisterScene("CAMPEONATO", EscenaVacia);
+		Engine.RegisterScene("SELECCION_COCHES", EscenaVacia);
+		Engine.RegisterScene("TORNEO", EscenaVacia);
+		EscenaCarrera.Registrar();
+	}
+
+	/// <summary>A scene whose scripts are not here: only its camera.</summary>
+	static void EscenaVacia()
+	{
+		GameObject camara = new GameObject("Main Camera");
+		camara.tag = "MainCamera";
+		camara.AddComponent<Camera>();
 	}
 
 	public static void Main()

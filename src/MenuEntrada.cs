@@ -749,8 +749,8 @@ public class MenuEntrada : MonoBehaviour {
 
 		string nodeStr					= string.Empty;
 		if (PlayerPrefs.HasKey ("Version_niveles")) {
-			if (textAsset.name == "TorneoWelrilor" && PlayerPrefs.HasKey ("VERSION_Niveles_JSON_TorneoWelrilor"))
-				nodeStr = StartGame.VERSION_Niveles_JSON_TorneoWelrilor;
+			if (textAsset.name == "TorneoWelrilor" && PlayerPrefs.HasKey ("VERSION_Niveles_JSON_TorneoIvanovich"))
+				nodeStr = StartGame.VERSION_Niveles_JSON_TorneoIvanovich;
 			else if (textAsset.name == "GiraAsiatica" && PlayerPrefs.HasKey ("VERSION_Niveles_JSON_GiraAsiatica"))
 				nodeStr = StartGame.VERSION_Niveles_JSON_GiraAsiatica;
 			else if (textAsset.name == "GiraEuropea" && PlayerPrefs.HasKey ("VERSION_Niveles_JSON_GiraEuropea"))

@@ -1323,7 +1323,7 @@ public class RaceManager : MonoBehaviour
 				}
 				
 				GameManager.Carga_Potencia(loadedStettings.CarsForRace[loop],   GameManager.TodosCochesDeEsteBinario[valor].potencia + GameManager.datosDificultad[loop].coche + GameManager.Dificultad_General + potenciadorValores);
-				GameManager.Carga_Velocidad_maxima(loadedStettings.CarsForRace[loop],   GameManager.TodosCochesDeEsteBinario[valor].potencia + GameManager.datosDificultad[loop].coche + GameManager.Dificultad_General + potenciadorValores);
+				GameManager.Carga_Velocidad_maxima(loadedStettings.CarsForRace[loop],   GameManager.TodosCochesDeEsteBinario[valor].velocidad + GameManager.datosDificultad[loop].coche + GameManager.Dificultad_General + potenciadorValores);
 				
 				if (GameManager.lluvia == 0)
 				{

@@ -1,4 +1,4 @@
-using GameCenter;
+using static GameCenter;
 using SimpleJSON;
 using System;
 using System.Collections;
