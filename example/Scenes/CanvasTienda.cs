@@ -1,9 +1,34 @@
 using UnityEngine;
 
-/// <summary>The store's part of the menu scene: InAppManager and the coin and sponsor canvases.</summary>
+/// <summary>
+/// The store's part of the menu scene: InAppManager and the coin and sponsor canvases. InAppManager
+/// lives in this scene, not in scene 0: it has no DontDestroyOnLoad (a scene-0 copy would be destroyed,
+/// its handlers removed, at the first load) and the canvases that register with it are here. It is
+/// made first, so that its Awake sets InAppManagerScript before the canvases' OnEnable reads it.
+/// </summary>
 public static class CanvasTienda
 {
 	public static void Build()
 	{
+		new GameObject("InAppManager").AddComponent<InAppManager>();
+
+		GameObject monedas = new GameObject("CanvasMonedas");
+		monedas.AddComponent<CompraMonedas>().pantallaEspera = Hijos(monedas, "mdcoinpack1", "mdcoinpack2", "mdcoinpack3", "mdcoinpack4", "mdcoinpack5");
+
+		GameObject patrocinios = new GameObject("CanvasPatrocinios");
+		patrocinios.AddComponent<CompraPatrocinios>().pantallaEspera = Hijos(patrocinios, "mdsponsorpack1", "mdsponsorpack2", "mdlifemember");
+	}
+
+	// One button a pack (the press is "send <canvas> Comprar <md id>") and the hidden waiting screen.
+	static GameObject Hijos(GameObject canvas, params string[] packs)
+	{
+		foreach (string pack in packs)
+		{
+			new GameObject(pack).transform.SetParent(canvas.transform, false);
+		}
+		GameObject espera = new GameObject("PantallaEspera");
+		espera.transform.SetParent(canvas.transform, false);
+		espera.SetActive(false);
+		return espera;
 	}
 }

@@ -26,6 +26,7 @@ public class AdsManager : MonoBehaviour
 	void Awake()
 	{
 		AdsManagerScript = this;
+		DontDestroyOnLoad(gameObject);
 	}
 
 	public bool Hay_Intertitials()

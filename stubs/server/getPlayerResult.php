@@ -1,0 +1,1 @@
+{"rank": 3, "porcentajeGenteSuperada": 75.5}
