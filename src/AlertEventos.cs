@@ -81,21 +81,10 @@ public class AlertEventos : MonoBehaviour
 				GameManager.Tipo_carrera_actual = GameManager.Tipos_Carrera.Temporada;
 				FadeScenes.FadeScenesscript.fadein("SELECCION_COCHES");
 			}
-			else				// Nueva temporada: se borra la actual y se elige dificultad
+			else				// Nueva temporada: el menú la borra como una acabada y abre la dificultad
 			{
-				PlayerPrefs.DeleteKey("Temporada");
-				GameManager.temporadaAcabada	= false;
-				GameManager.nivelTemporada		= 0;
-				GameManager.puntosTotales		= 0;
-				GameManager.cochesTemporada.Clear();
-				GetSetPlayerPrefs.SetGenericPlayerPref("TemporadaAcabada", 0);
-				GetSetPlayerPrefs.SetGenericPlayerPref("NivelTemporada", 0);
-				GetSetPlayerPrefs.SetGenericPlayerPrefString("Coche_Temporada", string.Empty);
-				GetSetPlayerPrefs.SetGenericPlayerPrefString("PuntosTemporada", "0,0,0,0,0,0,0,0");
-				GetSetPlayerPrefs.SetGenericPlayerPrefString("CocheTemporadaClase", string.Empty);
-				GameManager.puntosCorredores	= new int[8];
-				GameManager.nombresCorredores	= new string[8];
-				MenuEntrada.MenuEntradaScript.ShowSeleccionDificultad();
+				GameManager.temporadaAcabada = true;
+				MenuEntrada.MenuEntradaScript.BotonesEntrada("TEMPORADA");
 			}
 			break;
 
