@@ -433,7 +433,9 @@ public static class EscenaCarrera
 		GameObject boomerang = new GameObject("Boomerang");
 		boomerang.AddComponent<Boomerang>();
 		GameObject rota = Nodo(boomerang, "Boomerang");
-		rota.AddComponent<RotaBoomerang>();
+		GameObject plumas = new GameObject("Plumas");
+		plumas.AddComponent<DestroyThisTimed>();
+		rota.AddComponent<RotaBoomerang>().plumas = Engine.MakeAsset(plumas);
 		rota.AddComponent<MeshRenderer>();
 		rota.AddComponent<BoxCollider>();
 		car.Boomerang = Engine.MakeAsset(boomerang);

@@ -1,0 +1,1 @@
+{"rank": 12, "porcentajeGenteSuperada": 87.5}

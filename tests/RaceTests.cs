@@ -1,0 +1,295 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// RaceManager's jobs, each through a race level as the host builds it, reached from scene 0 and the menu.
+public class RaceTests
+{
+	const string Nivel = "01_Melbourne_MB";
+
+	// Scene 0 with the tutorials done, the menu, then the race level (one lap on a short track)
+	static RaceManager Carrera(GameManager.Tipos_Carrera tipo, bool rapido = false, string servidor = null)
+	{
+		Juego.Nuevo(servidor);
+		PlayerPrefs.SetInt("Tutorial", 3);
+		Application.LoadLevel("Init");
+		for (int i = 0; i < 600 && Application.loadedLevelName != "Entrada"; i++)
+		{
+			Juego.Frames(1);
+		}
+		GameManager.Tipo_carrera_actual = tipo;
+		GameManager.vueltas = 1;
+		Application.LoadLevel(Nivel);
+		Juego.Frames(1);
+		Debug.history.Clear();
+		Object.FindObjectOfType<IRDSStatistics>().trackLength = 100f;
+		if (rapido)
+		{
+			GameManager.Coche_Seleccionado = GameManager.TodosCochesDeEsteBinario.Last();
+		}
+		return RaceManager.RaceManagerScript;
+	}
+
+	// Tap to skip the intro, then the four seconds of traffic lights
+	static void Salida()
+	{
+		Juego.Frames(2);
+		Input.SetMouseButton(0, true);
+		Juego.Frames(1);
+		Input.SetMouseButton(0, false);
+		Juego.Frames(200);
+	}
+
+	static void Meta()
+	{
+		for (int i = 0; i < 3000 && !IRDSStatistics.GetCurrentCar().GetEndRace(); i++)
+		{
+			Juego.Frames(1);
+		}
+		Juego.Frames(2);
+	}
+
+	static bool Activo(string ruta)
+	{
+		return Engine.FindAny(ruta).activeInHierarchy;
+	}
+
+	static string Texto(string ruta)
+	{
+		return Engine.FindAny(ruta).GetComponent<Text>().text;
+	}
+
+	static string Errores()
+	{
+		return string.Join("\n", Debug.history.Where(l => l.StartsWith("Error: ")));
+	}
+
+	[Fact]
+	public void Salida_TapSemaforoYVerde()
+	{
+		Carrera(GameManager.Tipos_Carrera.Normal);
+		Juego.Frames(2);
+		Assert.False(IRDSStatistics.GO);
+		Input.SetMouseButton(0, true);
+		Juego.Frames(1);
+		Input.SetMouseButton(0, false);
+		Juego.Frames(60);
+		Assert.False(Activo("Camera_Wow"));
+		Assert.True(Activo("Semaforo/semaforo/Semaforo_1"));
+		Assert.False(IRDSStatistics.GO);
+		Juego.Frames(150);
+		Assert.True(IRDSStatistics.GO);
+		Assert.True(Activo("Logica_Juego/Canvas/MenuSuperior"));
+		Assert.Equal("InGame", AudioManager.AudioM.musica.clip.name);
+		Assert.True(AudioManager.AudioM.musica.isPlaying);
+		Assert.Equal("", Errores());
+	}
+
+	[Fact]
+	public void Hud_TiempoVueltaPosicionDireccionYSentidoContrario()
+	{
+		Carrera(GameManager.Tipos_Carrera.Normal);
+		Salida();
+		Juego.Frames(30);
+		Assert.NotEqual("0:00.00", Texto("Logica_Juego/Canvas/MenuSuperior/Tiempo_txt"));
+		Assert.Equal("1/1", Texto("Logica_Juego/Canvas/MenuSuperior/Lapcont_txt"));
+		Assert.Matches("^[1-8]/8$", Texto("Logica_Juego/Canvas/MenuSuperior/PosCont_txt"));
+		CarControl coche = IRDSStatistics.GetCurrentCar().GetComponent<CarControl>();
+
+		GameManager.estoyPulsandoIzquierda = true;
+		Juego.Frames(2);
+		Assert.True(CarManager.CarManagerScript.izquierda);
+		Assert.Equal(-1f, coche.steerInput);
+		GameManager.estoyPulsandoIzquierda = false;
+		GameManager.estoyTocandoVolante = true;
+		RaceManager.RaceManagerScript.sliderIzq.value = 0.5f;
+		Juego.Frames(2);
+		Assert.Equal(0.5f, coche.steerInput);
+
+		GameManager.estoyPulsandoFreno = true;
+		Juego.Frames(400);
+		Assert.True(coche.velocidad < 0f);
+		Assert.True(Activo("Logica_Juego/Canvas/VoyAlReves"));
+		Assert.Equal("", Errores());
+	}
+
+	[Fact]
+	public void Pausa_TiempoMusicaSonidoReintentoYAbandono()
+	{
+		RaceManager rm = Carrera(GameManager.Tipos_Carrera.Normal);
+		Salida();
+		rm.pauseGame();
+		Assert.Equal(0f, Time.timeScale);
+		Assert.True(Activo("Logica_Juego/Canvas/MenuPausa"));
+		rm.musicOnOFF();
+		rm.soundONOFF();
+		Assert.False(GameManager.Musica_Status);
+		Assert.True(Activo("Logica_Juego/Canvas/MenuPausa/Bttn_Sound/Image_OFF"));
+		rm.pauseGame();
+		Assert.Equal(GameManager.Escala_tiempo, Time.timeScale);
+		Assert.Equal("OFF", PlayerPrefs.GetString("Music"));
+		Assert.Equal("OFF", PlayerPrefs.GetString("Sound"));
+
+		// With sponsorship a retry spends a credit; with none left the alert offers a new one
+		GameManager.juegoConPatrocinio = true;
+		GameManager.Reintentos = 0;
+		GameManager.patrocinios = 1;
+		rm.pauseGame();
+		rm.retry();
+		Assert.True(Activo("Logica_Juego/Canvas/MenuPausa/AlertaReintentos"));
+		rm.Btn_reintentos_cancelar();
+		Assert.False(Activo("Logica_Juego/Canvas/MenuPausa/AlertaReintentos"));
+		rm.Btn_reintentos_aceptar();
+		Assert.Equal(0, GameManager.patrocinios);
+		Assert.Equal(2, GameManager.Reintentos);
+		Juego.Frames(1);
+		Assert.NotSame(rm, RaceManager.RaceManagerScript);
+		Assert.Equal(Nivel, Application.loadedLevelName);
+
+		RaceManager.RaceManagerScript.exit();
+		Assert.True(Activo("AlertEventos/Panel"));
+		Program.Send("AlertEventos", "Boton", "1");
+		Juego.Frames(1);
+		Assert.Equal("TORNEO", Application.loadedLevelName);
+		Assert.Equal("", Errores());
+	}
+
+	[Fact]
+	public void Ajustes_CamaraCalidadControlesYSensibilidad()
+	{
+		RaceManager rm = Carrera(GameManager.Tipos_Carrera.Normal);
+		Salida();
+		rm.pauseGame();
+		rm.AbrirVentanaConfiguracion("CAMARA");
+		Assert.True(Activo("Logica_Juego/Canvas/ConfigCamara"));
+		Assert.False(Activo("Logica_Juego/Canvas/MenuPausa"));
+		string calidad = Texto("Logica_Juego/Canvas/ConfigCamara/btnCalidad/txtCalidad");
+		rm.CambioCalidad();
+		Assert.NotEqual(calidad, Texto("Logica_Juego/Canvas/ConfigCamara/btnCalidad/txtCalidad"));
+		rm.CambioResolucion();
+		rm.DevuelveNumCamera(2);
+		rm.CloseCamara();
+		Assert.Equal(2, PlayerPrefs.GetInt("toggleCamera"));
+		Assert.True(IRDSStatistics.GetCurrentCar().GetComponent<carComponent>().camaraExt.enabled);
+		Assert.True(Activo("Logica_Juego/Canvas/MenuPausa"));
+
+		rm.AbrirVentanaConfiguracion("CONFIG");
+		Engine.FindAny("Logica_Juego/Canvas/ConfigControles/Sensibility").GetComponent<Slider>().value = 0.5f;
+		rm.DevuelveNumControl(2);
+		Assert.False(Activo("Logica_Juego/Canvas/ConfigControles/InvertedControls"));
+		rm.CloseConfiguration();
+		Assert.Equal(2, PlayerPrefs.GetInt("controltype"));
+		Assert.Equal(0.5f, PlayerPrefs.GetFloat("Sensibility"));
+		Assert.False(Activo("Logica_Juego/Canvas/ConfigControles"));
+		rm.pauseGame();
+		Assert.True(Activo("Logica_Juego/Canvas/ControlVolante"));
+		Assert.Equal("", Errores());
+	}
+
+	[Fact]
+	public void Fin_NormalGanadaConEstrellasPremioRecordYLogro()
+	{
+		RaceManager rm = Carrera(GameManager.Tipos_Carrera.Normal, true);
+		Salida();
+		Meta();
+		Assert.True(Activo("Logica_Juego/Canvas/FinalTorneo"));
+		Assert.Contains(">1<", Texto("Logica_Juego/Canvas/FinalTorneo/Image/TextPosicion"));
+		Assert.True(Activo("Logica_Juego/Canvas/FinalTorneo/Image/ImageRecord"));
+		Assert.Equal("LogroCanvas_IN", Engine.FindAny("Logica_Juego/Canvas/Logros/LogroBanner").GetComponent<Animator>().state);
+		Assert.StartsWith("3,", PlayerPrefs.GetString("Campeonato_1"));
+		Juego.Frames(600);
+		Assert.Equal("Estrella", rm.star[2].GetComponent<Image>().sprite.name);
+		rm.llamaA_FinCarrera();
+		Juego.Frames(1);
+		Assert.Equal("TORNEO", Application.loadedLevelName);
+		Assert.True(PlayerPrefs.GetInt("Monedas") >= 3000);
+		Assert.Equal("", Errores());
+	}
+
+	[Fact]
+	public void Fin_HotRaceGanadaDaElPremio()
+	{
+		Carrera(GameManager.Tipos_Carrera.HotRace, true);
+		int monedas = GameManager.monedas;
+		Salida();
+		Meta();
+		Assert.True(Activo("Logica_Juego/Canvas/FinalHotRace"));
+		Assert.Equal(monedas + GameManager.premioHotRace, GameManager.monedas);
+		Assert.Equal(0, PlayerPrefs.GetInt("PuedoJugarHotRace"));
+		RaceManager.RaceManagerScript.llamaA_FinCarrera();
+		Juego.Frames(1);
+		Assert.Equal("Entrada", Application.loadedLevelName);
+		Assert.Equal("", Errores());
+	}
+
+	[Fact]
+	public void Fin_OnlineMuestraElPuestoDelServidor()
+	{
+		Carrera(GameManager.Tipos_Carrera.Online, false, Juego.Servidor);
+		Salida();
+		Meta();
+		Juego.Frames(2);
+		Assert.True(Activo("Logica_Juego/Canvas/FinalTorneoOnline"));
+		Assert.Equal(12, TorneoOnline.nuestraPosicionEnElTorneo);
+		Assert.Equal(87, TorneoOnline.nuestroPorcentajeEnElTorneo);
+		Assert.Contains("12", Texto("Logica_Juego/Canvas/FinalTorneoOnline/Text"));
+		Assert.Equal("", Errores());
+	}
+
+	[Fact]
+	public void Temporada_PuntosPorLlegadaRankingYFinDeTemporada()
+	{
+		Carrera(GameManager.Tipos_Carrera.Temporada, true);
+		Salida();
+		Meta();
+		Juego.Frames(3000);
+		Assert.True(Activo("Logica_Juego/Canvas/RankingCarreraTemporada"));
+		Assert.Equal(8, GameManager.cochesTemporada.Count);
+		CocheTemporadaStats yo = GameManager.cochesTemporada.First(c => c.nombreEquipo == "You!");
+		Assert.Equal(25, yo.puntosClasificatoria);
+		Assert.Equal("You!", Texto("Logica_Juego/Canvas/RankingCarreraTemporada/Fila1/Nombre"));
+		Assert.Equal(new[] { 25, 18, 15, 12, 10, 8, 6, 4 }, GameManager.cochesTemporada.Select(c => c.puntosCarrera).OrderByDescending(p => p));
+
+		// The last stage of the season: the general ranking, then the final panel and its prize
+		GameManager.nivelTemporada = LoadParameters.numStages;
+		GameManager.monedasAGanar = 5000;
+		int monedas = GameManager.monedas;
+		RaceManager.RaceManagerScript.FinDeCadaNivelDeTemporada();
+		Juego.Frames(200);
+		Assert.True(Activo("Logica_Juego/Canvas/RankingTemporada"));
+		Assert.Equal("You!", Texto("Logica_Juego/Canvas/RankingTemporada/Fila1/Nombre"));
+		RaceManager.RaceManagerScript.cerrarCanvasTemporadaInit(Engine.FindAny("Logica_Juego/Canvas/RankingTemporada"));
+		Assert.StartsWith("Player,1,", PlayerPrefs.GetString("CocheTemporadaClase"));
+		Assert.True(Activo("Logica_Juego/Canvas/FinalTemporada"));
+		Assert.Equal(monedas + 5000, GameManager.monedas);
+		Assert.Equal(1, PlayerPrefs.GetInt("TemporadaAcabada"));
+		Assert.Equal("", Errores());
+	}
+
+	[Fact]
+	public void Tutoriales_CadaCarreraPasaAlSiguiente()
+	{
+		Juego.Nuevo();
+		GameManager.vueltas = 1;
+		Application.LoadLevel("Init");
+		for (int i = 0; i < 600 && Application.loadedLevelName != "GameManager"; i++)
+		{
+			Juego.Frames(1);
+		}
+		Assert.Equal(GameManager.Tipos_Carrera.Tuto1, GameManager.Tipo_carrera_actual);
+		foreach (int tutorial in new[] { 1, 2, 3 })
+		{
+			Object.FindObjectOfType<IRDSStatistics>().trackLength = 100f;
+			Juego.Frames(450);
+			Meta();
+			Assert.True(Activo("Logica_Juego/Canvas/Tutoriales/PanelFinal"));
+			Program.Press("mouse0");
+			Juego.Frames(1);
+			Assert.Equal(tutorial, PlayerPrefs.GetInt("Tutorial"));
+		}
+		Assert.Equal("Entrada", Application.loadedLevelName);
+		Assert.True(GameManager.tutorialAcabado);
+		Assert.Equal("", Errores());
+	}
+}
