@@ -1701,6 +1701,7 @@ public class carComponent : MonoBehaviour
 				Mantequilla ();
 			} else {
 				Oil ();
+			}
 				//Si soy el player:::
 				if (mainObject.name == IRDSStatistics.GetCurrentCar().gameObject.name) {
 					int progreso = 0;
@@ -1724,7 +1725,6 @@ public class carComponent : MonoBehaviour
 						}
 					}
 				}
-			}
 			break;
 		case 3:
 			Ice();

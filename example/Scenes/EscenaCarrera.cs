@@ -12,8 +12,8 @@ using UnityEngine.UI;
 /// </summary>
 public static class EscenaCarrera
 {
-	// The race levels, named as RaceManager's circuit list expects them, with the edition suffix.
-	public static readonly string[] Niveles = { "01_Melbourne_MB", "26_Mugello_MB" };
+	// The race levels, named as RaceManager's circuit list expects them, with the edition suffix (Monaco: the cars' edition).
+	public static readonly string[] Niveles = { "01_Melbourne_MB", "26_Mugello_MB", "06_Monaco_MD" };
 
 	// The player's car prefab (IRDSLevelLoadVariables.selectedCar) and the AI drivers, by edition.
 	public const string CochePlayer = "P_-MARQUEZ";
@@ -98,6 +98,7 @@ public static class EscenaCarrera
 				ia++;
 			}
 		}
+		PistaCarrera.Build();
 	}
 
 	// What the car selection scene (SELECCION_COCHES, not here) and the championship scene would have set
@@ -151,7 +152,8 @@ public static class EscenaCarrera
 		tap.SetActive(false);
 
 		GameObject canvas = Nodo(logica, "Canvas");
-		canvas.AddComponent<BotonesControlCoche>();
+		// The power-up button: its icon shows the power-up the player holds
+		canvas.AddComponent<BotonesControlCoche>().iconoPowerUp = Boton(canvas, "PowerUp").GetComponent<Image>();
 		GameObject tutoriales = Nodo(canvas, "Tutoriales");
 		tutoriales.AddComponent<Tutoriales>().panelFinal = Nodo(tutoriales, "PanelFinal");
 		tutoriales.GetComponent<Tutoriales>().panelFinal.SetActive(false);

@@ -10,7 +10,8 @@
 //   ends its race on completing totalLaps laps.
 // - racePosition: the drivers that ended, in order of arrival, then the others by distance (ties by grid order).
 // - The player's car (GetCurrentCar) is the driver whose object is named IRDSLevelLoadVariables.selectedCar +
-//   "(Clone)". The game drives it (CarControl.motorInput); every other car is driven by its IRDSCarControllInput.
+//   "(Clone)". The game drives it (CarControl.motorInput); every other car is driven by its IRDSCarControllInput,
+//   which also sends the car "IAPowerUp" each frame of the race (the game's choice to fire a held power-up).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -286,6 +287,11 @@ public class IRDSCarControllInput : MonoBehaviour
 			return;
 		}
 		car.motorInput = IRDSStatistics.GetCanRace() ? Math.Max(-1f, Math.Min(1f, throttleInput - Math.Max(brakeInput, handBrakeInput))) : 0f;
+		if (IRDSStatistics.GetCanRace())
+		{
+			// The AI's turn to fire the power-up it holds: the game decides it (carComponent.IAPowerUp)
+			SendMessage("IAPowerUp", SendMessageOptions.DontRequireReceiver);
+		}
 	}
 }
 

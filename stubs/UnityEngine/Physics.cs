@@ -15,7 +15,7 @@ namespace UnityEngine
 		public Collider collider;
 		public Vector3 point, normal;
 		public float distance;
-		public Transform transform { get { return collider == null ? null : collider.transform; } }
+		public Transform transform { get { return collider == null ? null : collider.attachedRigidbody != null ? collider.attachedRigidbody.transform : collider.transform; } }
 	}
 
 	public static class Physics

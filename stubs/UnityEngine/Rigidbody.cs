@@ -41,7 +41,7 @@ namespace UnityEngine
 		public PhysicMaterial sharedMaterial;
 		public PhysicMaterial material
 		{
-			get { if (sharedMaterial != null && !sharedMaterial.name.EndsWith(" (Instance)")) sharedMaterial = new PhysicMaterial(sharedMaterial.name + " (Instance)"); return sharedMaterial; }
+			get { if (sharedMaterial == null || !sharedMaterial.name.EndsWith(" (Instance)")) sharedMaterial = new PhysicMaterial((sharedMaterial == null ? "Default" : sharedMaterial.name) + " (Instance)"); return sharedMaterial; }
 			set { sharedMaterial = value; }
 		}
 		public Rigidbody attachedRigidbody
