@@ -4,6 +4,7 @@ using System.IO;
 using SimpleJSON;
 using UnityEngine;
 using UnityEngine.UI;
+using static Escena;
 
 /// <summary>
 /// The race scenes: the tutorial scene "GameManager" (no presentation camera: the race starts on its own
@@ -270,7 +271,7 @@ public static class EscenaCarrera
 			rm.star[i] = Nodo(rm.finalTorneoCanvas, "Image/Estrella" + (i + 1));
 			rm.star[i].AddComponent<Image>();
 		}
-		rm.starImage = new Sprite { name = "Estrella" };
+		rm.starImage = Arte("Estrella");
 		rm.finalHotRace = Nodo(canvas, "FinalHotRace");
 		foreach (string t in new[] { "TextPosicion", "TextTiempo", "Button/Text", "TextPremio", "TextReto" })
 		{
@@ -360,8 +361,12 @@ public static class EscenaCarrera
 		car.aleronFr = Nodo(master, "AleronFrontal");
 		car.aleronFr.AddComponent<MeshRenderer>().material = Mat("Aleron");
 		car.CosMoto = Nodo(coche, "Mesh/Body/Moto");
-		car.CosMoto.AddComponent<MeshRenderer>().material = Mat("Moto");
+		car.CosMoto.AddComponent<MeshRenderer>().materials = new[] { Mat("Moto"), Mat("Moto"), Mat("Moto") };
 		car.PilotoMoto = coche.transform.Find("Mesh/Body/Collider/MeshFake/Body/MNIBIKER/Pilot").gameObject;
+		car.PilotoMoto.AddComponent<SkinnedMeshRenderer>();
+		// The kerb sensor (a ray down from the body) and its sparks
+		Nodo(coche, "SensorPianos").AddComponent<sensorPianos>();
+		Nodo(coche, "Sparks").AddComponent<ParticleSystem>();
 		string[,] ruedas = { { "FL", "FL", "FL" }, { "FR", "FR", "FR" }, { "RL", "RL", "BkL" }, { "RR", "RR", "BkR" } };
 		CarWheel[] wheels = new CarWheel[4];
 		for (int i = 0; i < 4; i++)
@@ -442,6 +447,8 @@ public static class EscenaCarrera
 		rota.AddComponent<BoxCollider>();
 		car.Boomerang = Engine.MakeAsset(boomerang);
 		GameObject ragdoll = new GameObject("MotoRespawn");
+		ragdoll.AddComponent<Rigidbody>();
+		ragdoll.AddComponent<MeshRenderer>().materials = new[] { Mat("Moto"), Mat("Moto"), Mat("Moto") };
 		Nodo(ragdoll, "MINIBIKER_RAGDOLL/+Pelvis").AddComponent<Rigidbody>();
 		Nodo(ragdoll, "MINIBIKER_RAGDOLL/Pilot").AddComponent<MeshRenderer>().materials = new[] { Mat("Piloto"), Mat("PilotoCasco") };
 		Nodo(ragdoll, "MINIBIKER_RAGDOLL/+Pelvis/+Spine1/+Spine2/+Ribcage/+Neck/+Head/CABEZA").AddComponent<MeshRenderer>().material = Mat("Cabeza");
@@ -481,29 +488,6 @@ public static class EscenaCarrera
 		go.AddComponent<Rigidbody>();
 		go.AddComponent<MeshRenderer>().material = Mat(nombre);
 		return Engine.MakeAsset(go);
-	}
-
-	// The object at "a/b/c" under the parent, made with the missing steps
-	static GameObject Nodo(GameObject padre, string ruta)
-	{
-		GameObject actual = padre;
-		foreach (string nombre in ruta.Split('/'))
-		{
-			Transform hijo = actual.transform.Find(nombre);
-			if (hijo == null)
-			{
-				GameObject nuevo = new GameObject(nombre);
-				nuevo.transform.parent = actual.transform;
-				hijo = nuevo.transform;
-			}
-			actual = hijo.gameObject;
-		}
-		return actual;
-	}
-
-	static Text Texto(GameObject padre, string ruta)
-	{
-		return Nodo(padre, ruta).AddComponent<Text>();
 	}
 
 	// Eight rows of a ranking table
@@ -548,11 +532,6 @@ public static class EscenaCarrera
 		return new Material(Shader.Find("Diffuse")) { name = nombre };
 	}
 
-	static AudioClip Clip(string nombre)
-	{
-		return new AudioClip { name = nombre };
-	}
-
 	static AudioClip[] Clips(string prefijo, int n)
 	{
 		AudioClip[] clips = new AudioClip[n];
@@ -568,7 +547,7 @@ public static class EscenaCarrera
 		Sprite[] sprites = new Sprite[n];
 		for (int i = 0; i < n; i++)
 		{
-			sprites[i] = new Sprite { name = prefijo + i };
+			sprites[i] = Arte(prefijo + i);
 		}
 		return sprites;
 	}

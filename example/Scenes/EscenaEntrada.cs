@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
+using static Escena;
 
 /// <summary>
 /// The main menu scene, "Entrada": MenuEntrada with the children it finds by path, and its windows, each a
@@ -46,29 +47,29 @@ public static class EscenaEntrada
 		m.textTorneoOnline = Texto(menu, "Background/Online/Text");
 		m.textEmpieza = Texto(menu, "Background/Online/Empieza");
 		m.textCountdown = Texto(menu, "Background/Online/Countdown");
-		m.torneoNEW = Hijo(menu, "Background/Online/NEW");
+		m.torneoNEW = Nodo(menu, "Background/Online/NEW");
 		m.textSerie = Texto(menu, "Background/Serie/Text");
 		m.textCapitulo = Texto(menu, "Background/Serie/Capitulo");
-		m.capituloNEW = Hijo(menu, "Background/Serie/NEW");
-		Hijo(menu, "Background/Title/logo_MB").SetActive(false);
-		Hijo(menu, "Background/Title/logo_MD").SetActive(false);
+		m.capituloNEW = Nodo(menu, "Background/Serie/NEW");
+		Nodo(menu, "Background/Title/logo_MB").SetActive(false);
+		Nodo(menu, "Background/Title/logo_MD").SetActive(false);
 		Texto(menu, "Background/HotRaceMAC&ANDROID/Text");
 		Texto(menu, "Background/HotRaceMAC&ANDROID/Time");
-		m.dailyButton_AND = Hijo(menu, "Background/Daily_AND");
+		m.dailyButton_AND = Nodo(menu, "Background/Daily_AND");
 		m.textDailyButton_AND = Texto(menu, "Background/Daily_AND/Text");
-		m.dailyImage_AND = Hijo(menu, "Background/Daily_AND/Icono");
-		m.dailyButton_IOS = Hijo(menu, "Background/Daily_IOS");
+		m.dailyImage_AND = Nodo(menu, "Background/Daily_AND/Icono");
+		m.dailyButton_IOS = Nodo(menu, "Background/Daily_IOS");
 		m.textDailyButton_IOS = Texto(menu, "Background/Daily_IOS/Text");
-		m.dailyImage_IOS = Hijo(menu, "Background/Daily_IOS/Icono");
+		m.dailyImage_IOS = Nodo(menu, "Background/Daily_IOS/Icono");
 		m.dailyImage_AND.AddComponent<Image>();
 		m.dailyImage_IOS.AddComponent<Image>();
-		m.buttonGooglePlay = m.Btn_GooglePlay = Hijo(menu, "Background/GooglePlay");
+		m.buttonGooglePlay = m.Btn_GooglePlay = Nodo(menu, "Background/GooglePlay");
 		Texto(menu, "Background/GooglePlay/User");
-		m.buttonIosVersion = Hijo(menu, "Background/IosVersion");
-		m.Btn_GameCenter = Hijo(menu, "Background/GameCenter");
-		m.Btn_config_AND = Hijo(menu, "Background/Config_AND");
-		m.Btn_config_IOS = Hijo(menu, "Background/Config_IOS");
-		m.Btn_Quit = Hijo(menu, "Background/Salir");
+		m.buttonIosVersion = Nodo(menu, "Background/IosVersion");
+		m.Btn_GameCenter = Nodo(menu, "Background/GameCenter");
+		m.Btn_config_AND = Nodo(menu, "Background/Config_AND");
+		m.Btn_config_IOS = Nodo(menu, "Background/Config_IOS");
+		m.Btn_Quit = Nodo(menu, "Background/Salir");
 		m.daily_OK = Arte("daily_OK");
 		m.daily_NO = Arte("daily_NO");
 		m.daily_NO_MB = Arte("daily_NO_MB");
@@ -86,16 +87,16 @@ public static class EscenaEntrada
 		m.JSON_HotRace_MB = Datos("hotrace_MB");
 
 		// El botón de los logros nativos (Google Play)
-		GameObject logros = Hijo(menu, "Background/Logros");
+		GameObject logros = Nodo(menu, "Background/Logros");
 		achievementsGC_GP gp = logros.AddComponent<achievementsGC_GP>();
 		gp.soyGoogleplay = true;
 		gp.bnGooglePlay = logros;
-		gp.btnGameCenter = Hijo(menu, "Background/LogrosGameCenter");
+		gp.btnGameCenter = Nodo(menu, "Background/LogrosGameCenter");
 
 		// La configuración: botones de sonido y música, y las imágenes de los controles
-		Conmutador(configuracion, "Sonido", true).AddComponent<sonidoON_OFF>().soundClick = Hijo(configuracion, "Sonido").AddComponent<AudioSource>();
+		Conmutador(configuracion, "Sonido", true).AddComponent<sonidoON_OFF>().soundClick = Nodo(configuracion, "Sonido").AddComponent<AudioSource>();
 		Conmutador(configuracion, "Musica", false);
-		ReplaceConfControles rc = Hijo(configuracion, "Controles").AddComponent<ReplaceConfControles>();
+		ReplaceConfControles rc = Nodo(configuracion, "Controles").AddComponent<ReplaceConfControles>();
 		rc.control1 = Imagen(configuracion, "Controles/Control1", "control1");
 		rc.control2 = Imagen(configuracion, "Controles/Control2", "control2");
 		rc.control3 = Imagen(configuracion, "Controles/Control3", "control3");
@@ -139,40 +140,11 @@ public static class EscenaEntrada
 		CanvasTienda.Build();
 	}
 
-	/// <summary>The object at the path under the root, made with the missing parts of the path.</summary>
-	static GameObject Hijo(GameObject raiz, string path)
-	{
-		Transform t = raiz.transform;
-		foreach (string parte in path.Split('/'))
-		{
-			Transform h = t.Find(parte);
-			if (h == null)
-			{
-				h = new GameObject(parte).transform;
-				h.SetParent(t, false);
-			}
-			t = h;
-		}
-		return t.gameObject;
-	}
-
-	static Text Texto(GameObject raiz, string path)
-	{
-		return Hijo(raiz, path).AddComponent<Text>();
-	}
-
 	static Image Imagen(GameObject raiz, string path, string sprite)
 	{
-		Image i = Hijo(raiz, path).AddComponent<Image>();
+		Image i = Nodo(raiz, path).AddComponent<Image>();
 		i.sprite = Arte(sprite);
 		return i;
-	}
-
-	static Sprite Arte(string nombre)
-	{
-		Sprite s = new Sprite();
-		s.name = nombre;
-		return s;
 	}
 
 	/// <summary>A TextAsset named after its data file (data/PATH.json).</summary>
@@ -186,7 +158,7 @@ public static class EscenaEntrada
 	/// <summary>A sound (or music) on/off button: its four images and the toggle that shows one.</summary>
 	static GameObject Conmutador(GameObject raiz, string path, bool soySonido)
 	{
-		GameObject boton = Hijo(raiz, path);
+		GameObject boton = Nodo(raiz, path);
 		newUI_RepeatToggleButton b = boton.AddComponent<newUI_RepeatToggleButton>();
 		b.soySonido = soySonido;
 		b.imagenON_pressed = Imagen(boton, "ON_pressed", "ON_pressed");

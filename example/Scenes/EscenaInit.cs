@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using static Escena;
 
 /// <summary>
 /// Scene 0, the init scene: StartGame and the managers it waits for, and the ones that live
@@ -31,22 +32,15 @@ public static class EscenaInit
 
 		GameObject alerta = new GameObject("AlertEventos");
 		alerta.AddComponent<AlertEventos>();
-		GameObject panel = Hijo(alerta, "Panel");
-		Hijo(panel, "Titulo").AddComponent<Text>();
-		Hijo(panel, "Texto").AddComponent<Text>();
-		Hijo(Hijo(panel, "Boton1"), "Text").AddComponent<Text>();
-		Hijo(Hijo(panel, "Boton2"), "Text").AddComponent<Text>();
+		GameObject panel = Nodo(alerta, "Panel");
+		Nodo(panel, "Titulo").AddComponent<Text>();
+		Nodo(panel, "Texto").AddComponent<Text>();
+		Nodo(Nodo(panel, "Boton1"), "Text").AddComponent<Text>();
+		Nodo(Nodo(panel, "Boton2"), "Text").AddComponent<Text>();
 
 		StartGame startGame = new GameObject("StartGame").AddComponent<StartGame>();
 		startGame.logo = new Texture2D(64, 64) { name = "logo" };
 		startGame.logo_MB = new Texture2D(64, 64) { name = "logo_MB" };
-	}
-
-	static GameObject Hijo(GameObject padre, string nombre)
-	{
-		GameObject hijo = new GameObject(nombre);
-		hijo.transform.SetParent(padre.transform, false);
-		return hijo;
 	}
 
 	static AudioClip[] Clips(params string[] nombres)
@@ -54,7 +48,7 @@ public static class EscenaInit
 		AudioClip[] clips = new AudioClip[nombres.Length];
 		for (int i = 0; i < nombres.Length; i++)
 		{
-			clips[i] = new AudioClip { name = nombres[i] };
+			clips[i] = Clip(nombres[i]);
 		}
 		return clips;
 	}

@@ -1,6 +1,6 @@
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
+using static Escena;
 
 /// <summary>
 /// The track pieces of a race level that the cars' scripts meet: the surfaces under the cars' sensor,
@@ -15,10 +15,10 @@ public static class PistaCarrera
 		Superficie(circuito, "Pista", "TrackMaterial");
 		Superficie(circuito, "Cesped", "Grass");
 		Superficie(circuito, "Tierra", "OffroadTrack");
-		Nodo(circuito, "PitLane", new Vector3(0f, 0f, 200f)).tag = "PitLine";
+		Pieza(circuito, "PitLane", new Vector3(0f, 0f, 200f)).tag = "PitLine";
 
 		// The water (layer 4) and its splash prefab
-		GameObject agua = Nodo(circuito, "Agua", new Vector3(0f, 0f, 300f));
+		GameObject agua = Pieza(circuito, "Agua", new Vector3(0f, 0f, 300f));
 		agua.layer = 4;
 		GameObject splash = new GameObject("Splash");
 		splash.AddComponent<ParticleSystem>();
@@ -26,8 +26,8 @@ public static class PistaCarrera
 		agua.AddComponent<waterSplash>().splashObject = Engine.MakeAsset(splash);
 
 		// Scenery walls: one ahead and right of the grid, one behind it
-		Nodo(circuito, "Muro", new Vector3(30f, 0f, 30f)).tag = "scenario";
-		Nodo(circuito, "MuroTrasero", new Vector3(30f, 0f, -200f)).tag = "scenario";
+		Pieza(circuito, "Muro", new Vector3(30f, 0f, 30f)).tag = "scenario";
+		Pieza(circuito, "MuroTrasero", new Vector3(30f, 0f, -200f)).tag = "scenario";
 
 		// The rain whose particle size the follow camera sets
 		GameObject lluvia = GameObject.Find("Logica_Circuito/CFX2_Rain");
@@ -36,28 +36,8 @@ public static class PistaCarrera
 			lluvia.AddComponent<ParticleSystem>();
 		}
 
-		// Each car's kerb sensor (a ray down from its body) and sparks; a kerb under the player's slot.
-		// The bike crash's pieces the car prefab lacks: a skinned rider, the three bike materials the crash
-		// copies, and the body and renderer of the crash copy.
-		IRDSLevelLoadVariables variables = Object.FindObjectOfType<IRDSLevelLoadVariables>();
-		foreach (GameObject coche in variables.CarsForRace.Concat(GameObject.FindGameObjectsWithTag("Player")))
-		{
-			Nodo(coche, "SensorPianos", coche.transform.position, false).AddComponent<sensorPianos>();
-			Nodo(coche, "Sparks", coche.transform.position, false).AddComponent<ParticleSystem>();
-			if (coche.tag == "Player")
-			{
-				Nodo(circuito, "Piano", coche.transform.position - Vector3.up).tag = "piano";
-			}
-			carComponent car = coche.GetComponent<carComponent>();
-			car.PilotoMoto.AddComponent<SkinnedMeshRenderer>();
-			Material moto = car.CosMoto.renderer.sharedMaterial;
-			car.CosMoto.renderer.materials = new[] { moto, moto, moto };
-			if (car.motoRespawn.GetComponent<Rigidbody>() == null)
-			{
-				car.motoRespawn.AddComponent<Rigidbody>();
-				car.motoRespawn.AddComponent<MeshRenderer>().materials = new[] { moto, moto, moto };
-			}
-		}
+		// A kerb under the player's grid slot
+		Pieza(circuito, "Piano", GameObject.FindGameObjectsWithTag("Player")[0].transform.position - Vector3.up).tag = "piano";
 
 		// The steering wheel on the wheel slider, and the power-up icons with the bikes' art
 		GameObject volante = GameObject.Find("Logica_Juego/Canvas/ControlVolante/Volante");
@@ -80,27 +60,24 @@ public static class PistaCarrera
 			GameObject icono = new GameObject("Icono" + n);
 			icono.transform.parent = iconos.transform;
 			Image imagen = icono.AddComponent<Image>();
-			imagen.sprite = new Sprite { name = "Icono" + n };
+			imagen.sprite = Arte("Icono" + n);
 			typeof(ReplacePowerUps).GetField("Icono" + n).SetValue(replace, imagen);
-			typeof(ReplacePowerUps).GetField("MBIcono" + n).SetValue(replace, new Sprite { name = "MBIcono" + n });
+			typeof(ReplacePowerUps).GetField("MBIcono" + n).SetValue(replace, Arte("MBIcono" + n));
 		}
 	}
 
 	// A ground trigger with its physic material, beyond the grid
 	static void Superficie(GameObject circuito, string nombre, string material)
 	{
-		Nodo(circuito, nombre, new Vector3(0f, -1f, 100f + 10f * circuito.transform.childCount)).GetComponent<BoxCollider>().sharedMaterial = new PhysicMaterial(material);
+		Pieza(circuito, nombre, new Vector3(0f, -1f, 100f + 10f * circuito.transform.childCount)).GetComponent<BoxCollider>().sharedMaterial = new PhysicMaterial(material);
 	}
 
-	static GameObject Nodo(GameObject padre, string nombre, Vector3 posicion, bool collider = true)
+	static GameObject Pieza(GameObject padre, string nombre, Vector3 posicion)
 	{
 		GameObject go = new GameObject(nombre);
 		go.transform.parent = padre.transform;
 		go.transform.position = posicion;
-		if (collider)
-		{
-			go.AddComponent<BoxCollider>();
-		}
+		go.AddComponent<BoxCollider>();
 		return go;
 	}
 }

@@ -1,0 +1,39 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>What the scene builders share: objects made along a path, and blank placeholder art.</summary>
+public static class Escena
+{
+	// The object at "a/b/c" under the parent, made with the missing steps
+	public static GameObject Nodo(GameObject padre, string ruta)
+	{
+		GameObject actual = padre;
+		foreach (string nombre in ruta.Split('/'))
+		{
+			Transform hijo = actual.transform.Find(nombre);
+			if (hijo == null)
+			{
+				GameObject nuevo = new GameObject(nombre);
+				nuevo.transform.parent = actual.transform;
+				hijo = nuevo.transform;
+			}
+			actual = hijo.gameObject;
+		}
+		return actual;
+	}
+
+	public static Text Texto(GameObject padre, string ruta)
+	{
+		return Nodo(padre, ruta).AddComponent<Text>();
+	}
+
+	public static Sprite Arte(string nombre)
+	{
+		return new Sprite { name = nombre };
+	}
+
+	public static AudioClip Clip(string nombre)
+	{
+		return new AudioClip { name = nombre };
+	}
+}
