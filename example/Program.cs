@@ -32,8 +32,11 @@ public static class Program
 		camara.AddComponent<Camera>();
 	}
 
-	public static void Main()
+	/// <summary>The argument "MiniDrivers" starts the cars' edition (StartGame.MiniBikers, set at build time in the game).</summary>
+	public static void Main(string[] args)
 	{
+		if (args.Length > 0 && args[0] == "MiniDrivers")
+			StartGame.MiniBikers = false;
 		RegisterScenes();
 		Application.LoadLevel(0);
 		Engine.Frame(FrameTime);
