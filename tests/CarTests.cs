@@ -2,6 +2,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Juego;
 
 // The cars' damage, pits, respawn and crash, the surfaces, the cameras and wheel, and the banner, in the host's race level.
 public class CarTests
@@ -11,12 +12,7 @@ public class CarTests
 	{
 		Juego.Nuevo();
 		StartGame.MiniBikers = motos;
-		PlayerPrefs.SetInt("Tutorial", 3);
-		Application.LoadLevel("Init");
-		for (int i = 0; i < 600 && Application.loadedLevelName != "Entrada"; i++)
-		{
-			Juego.Frames(1);
-		}
+		Juego.AlMenu();
 		GameManager.vueltas = 2;
 		antes?.Invoke();
 		Application.LoadLevel("01_Melbourne_MB");
@@ -29,11 +25,6 @@ public class CarTests
 	{
 		Program.Press("mouse0");
 		Juego.Frames(250);
-	}
-
-	static string Errores()
-	{
-		return string.Join("\n", Debug.history.Where(l => l.StartsWith("Error: ")));
 	}
 
 	[Fact]

@@ -60,4 +60,32 @@ public static class Juego
 	{
 		Program.Frames(n);
 	}
+
+	/// <summary>Scene 0 with the tutorial done: StartGame routes to the menu, "Entrada", and the menu starts.</summary>
+	public static void AlMenu()
+	{
+		PlayerPrefs.SetInt("Tutorial", 3);
+		Application.LoadLevel(0);
+		for (int i = 0; i < 600 && Application.loadedLevelName != "Entrada"; i++)
+		{
+			Frames(1);
+		}
+		Frames(1);
+	}
+
+	public static bool Activo(string ruta)
+	{
+		return Engine.FindAny(ruta).activeInHierarchy;
+	}
+
+	public static string Texto(string ruta)
+	{
+		return Engine.FindAny(ruta).GetComponent<UnityEngine.UI.Text>().text;
+	}
+
+	/// <summary>The errors logged (a script method that throws is logged, and the frame goes on).</summary>
+	public static string Errores()
+	{
+		return string.Join("\n", Debug.history.Where(l => l.StartsWith("Error: ")));
+	}
 }

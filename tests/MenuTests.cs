@@ -3,6 +3,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Juego;
 
 // The main menu (scene "Entrada"), booted through scene 0 as the host does, its buttons pressed with SendMessage.
 public class MenuTests
@@ -12,9 +13,7 @@ public class MenuTests
 	// Scene 0 with the tutorial done: StartGame routes to "Entrada" and the menu starts
 	static MenuEntrada Arranca()
 	{
-		PlayerPrefs.SetInt("Tutorial", 3);
-		Application.LoadLevel(0);
-		Juego.Frames(3);
+		Juego.AlMenu();
 		Assert.Equal("Entrada", Application.loadedLevelName);
 		return MenuEntrada.MenuEntradaScript;
 	}
@@ -24,16 +23,6 @@ public class MenuTests
 	{
 		Juego.Frames(330);
 		Assert.True(StartGame.jsonCargadoEnStartGame);
-	}
-
-	static string Texto(string path)
-	{
-		return Engine.FindAny(path).GetComponent<Text>().text;
-	}
-
-	static bool Activo(string path)
-	{
-		return Engine.FindAny(path).activeInHierarchy;
 	}
 
 	static string Alerta()
@@ -51,11 +40,6 @@ public class MenuTests
 	{
 		Program.Send(Menu, metodo, arg);
 		Juego.Frames(1);
-	}
-
-	static bool SinErrores()
-	{
-		return !Debug.history.Any(l => l.StartsWith("Error: "));
 	}
 
 	[Fact]
@@ -82,7 +66,7 @@ public class MenuTests
 		Assert.Equal("Time to end:", Texto("MenuEntrada/Background/HotRaceMAC&ANDROID/Text"));
 		Assert.Equal("Google Play Games", Texto("MenuEntrada/Background/GooglePlay/User"));
 		Assert.False(Activo("CanvasDificultadTemporada"));
-		Assert.True(SinErrores());
+		Assert.Empty(Errores());
 	}
 
 	[Fact]
@@ -398,7 +382,7 @@ public class MenuTests
 		Assert.Same(GameManager.listaLogros[DailyAchievement.indiceLogroDaily], DailyAchievement.logroActual);
 		Assert.Equal(DailyAchievement.logroActual.title, Texto("CanvasLogroDiario/Reto/Titulo"));
 		Assert.Equal("Normal\n$10,000", Texto("CanvasDificultadTemporada/Ventana/Normal/Text"));
-		Assert.True(SinErrores());
+		Assert.Empty(Errores());
 	}
 
 	[Fact]

@@ -1,6 +1,7 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Juego;
 
 // The power-ups on the cars: the box, firing, being hit, and the season and race achievements that
 // carComponent keeps; each through a race level as the host builds it.
@@ -13,12 +14,7 @@ public class PowerUpTests
 	static RaceManager Carrera(string nivel = "01_Melbourne_MB", float pista = 100000f, GameManager.Tipos_Carrera tipo = GameManager.Tipos_Carrera.Normal)
 	{
 		Juego.Nuevo();
-		PlayerPrefs.SetInt("Tutorial", 3);
-		Application.LoadLevel("Init");
-		for (int i = 0; i < 600 && Application.loadedLevelName != "Entrada"; i++)
-		{
-			Juego.Frames(1);
-		}
+		Juego.AlMenu();
 		GameManager.vueltas = 1;
 		GameManager.Tipo_carrera_actual = tipo;
 		StartGame.MiniBikers = !nivel.EndsWith("_MD");
@@ -59,16 +55,6 @@ public class PowerUpTests
 			n[yo.powUpindex]++;
 		}
 		return n;
-	}
-
-	static bool Activo(string ruta)
-	{
-		return Engine.FindAny(ruta).activeInHierarchy;
-	}
-
-	static string Errores()
-	{
-		return string.Join("\n", Debug.history.Where(l => l.StartsWith("Error")));
 	}
 
 	[Fact]

@@ -2,6 +2,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Juego;
 
 // RaceManager's jobs, each through a race level as the host builds it, reached from scene 0 and the menu.
 public class RaceTests
@@ -12,12 +13,7 @@ public class RaceTests
 	static RaceManager Carrera(GameManager.Tipos_Carrera tipo, bool rapido = false, string servidor = null)
 	{
 		Juego.Nuevo(servidor);
-		PlayerPrefs.SetInt("Tutorial", 3);
-		Application.LoadLevel("Init");
-		for (int i = 0; i < 600 && Application.loadedLevelName != "Entrada"; i++)
-		{
-			Juego.Frames(1);
-		}
+		Juego.AlMenu();
 		GameManager.Tipo_carrera_actual = tipo;
 		GameManager.vueltas = 1;
 		Application.LoadLevel(Nivel);
@@ -48,21 +44,6 @@ public class RaceTests
 			Juego.Frames(1);
 		}
 		Juego.Frames(2);
-	}
-
-	static bool Activo(string ruta)
-	{
-		return Engine.FindAny(ruta).activeInHierarchy;
-	}
-
-	static string Texto(string ruta)
-	{
-		return Engine.FindAny(ruta).GetComponent<Text>().text;
-	}
-
-	static string Errores()
-	{
-		return string.Join("\n", Debug.history.Where(l => l.StartsWith("Error: ")));
 	}
 
 	[Fact]
