@@ -111,12 +111,7 @@ public class AlertEventos : MonoBehaviour
 
 		case "ExitTutorial":	// Saltar el tutorial: se da por acabado, como al final del tercero
 			if (boton == 1)
-			{
-				Time.timeScale = 1f;
-				GameManager.tutorialAcabado = true;
-				PlayerPrefs.SetInt("Tutorial", 3);
-				Application.LoadLevel("Entrada");
-			}
+				Object.FindObjectOfType<Tutoriales>().AcabaTutorial();
 			break;
 
 		case "IrAEntradaDespuesDeError":

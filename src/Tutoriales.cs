@@ -43,13 +43,20 @@ public class Tutoriales : MonoBehaviour
 			}
 			else
 			{
-				GameManager.tutorialAcabado = true;
-				PlayerPrefs.SetInt("Tutorial", 3);
-				Application.LoadLevel("Entrada");
+				AcabaTutorial();
 			}
 			tuto1Final = false;
 			tuto2Final = false;
 			iniciaTuto3 = false;
 		}
+	}
+
+	// Tras el tercero, o al saltar el tutorial (alerta "ExitTutorial"): se da por acabado y se va a la entrada
+	public void AcabaTutorial()
+	{
+		Time.timeScale = 1f;
+		GameManager.tutorialAcabado = true;
+		PlayerPrefs.SetInt("Tutorial", 3);
+		Application.LoadLevel("Entrada");
 	}
 }

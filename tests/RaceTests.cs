@@ -273,4 +273,22 @@ public class RaceTests
 		Assert.True(GameManager.tutorialAcabado);
 		Assert.Equal("", Errores());
 	}
+
+	[Fact]
+	public void Tutorial_SalirLoDaPorAcabado()
+	{
+		Juego.Nuevo();
+		Application.LoadLevel("Init");
+		for (int i = 0; i < 600 && Application.loadedLevelName != "GameManager"; i++)
+		{
+			Juego.Frames(1);
+		}
+		Juego.Frames(2);
+		RaceManager.RaceManagerScript.exit();
+		Program.Send("AlertEventos", "Boton", "1");
+		Juego.Frames(1);
+		Assert.Equal("Entrada", Application.loadedLevelName);
+		Assert.Equal(3, PlayerPrefs.GetInt("Tutorial"));
+		Assert.Equal("", Errores());
+	}
 }
