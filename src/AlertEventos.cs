@@ -16,11 +16,6 @@ public class AlertEventos : MonoBehaviour
 
 	void Awake()
 	{
-		if (AlertEventosScript != null && AlertEventosScript != this)
-		{
-			Destroy(gameObject);
-			return;
-		}
 		AlertEventosScript = this;
 		DontDestroyOnLoad(gameObject);
 		panel = transform.Find("Panel").gameObject;

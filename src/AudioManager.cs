@@ -17,11 +17,6 @@ public class AudioManager : MonoBehaviour
 
 	void Awake()
 	{
-		if (AudioM != null && AudioM != this)
-		{
-			Destroy(gameObject);
-			return;
-		}
 		AudioM = this;
 		DontDestroyOnLoad(gameObject);
 	}

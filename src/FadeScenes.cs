@@ -10,11 +10,6 @@ public class FadeScenes : MonoBehaviour
 
 	void Awake()
 	{
-		if (FadeScenesscript != null && FadeScenesscript != this)
-		{
-			Destroy(gameObject);
-			return;
-		}
 		FadeScenesscript = this;
 		DontDestroyOnLoad(gameObject);
 	}

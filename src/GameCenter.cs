@@ -10,11 +10,6 @@ public class GameCenter : MonoBehaviour
 
 	void Awake()
 	{
-		if (GameCenterScript != null && GameCenterScript != this)
-		{
-			Destroy(gameObject);
-			return;
-		}
 		GameCenterScript = this;
 		DontDestroyOnLoad(gameObject);
 	}
