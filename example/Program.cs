@@ -48,42 +48,62 @@ public static class Program
 		}
 	}
 
-	/// <summary>Runs one command line; false when the host is to quit.</summary>
+	/// <summary>Runs one command line; false when the host is to quit. A command that can't be carried out prints one line.</summary>
 	public static bool Run(string line)
 	{
 		string[] p = line.Split(' ', 4, StringSplitOptions.RemoveEmptyEntries);
 		if (p.Length == 0)
 			return true;
-		switch (p[0])
+		// key and axis names may hold spaces ("joystick button 6", "Axis 3"): the name is the rest of the line, an axis's value its last word
+		string resto = line.Substring(p[0].Length).Trim();
+		int ultimo = resto.LastIndexOf(' ');
+		try
 		{
-			case "frames":
-				Frames(p.Length > 1 ? int.Parse(p[1]) : 1);
-				break;
-			case "send":
-				Send(p[1], p[2], p.Length > 3 ? p[3] : null);
-				break;
-			case "key":
-				Press(p[1]);
-				break;
-			case "axis":
-				Input.SetAxis(p[1], float.Parse(p[2], CultureInfo.InvariantCulture));
-				break;
-			case "load":
-				Application.LoadLevel(p[1]);
-				Engine.Frame(FrameTime);
-				break;
-			case "show":
-				Console.WriteLine(Show(line.Substring(5).Trim()));
-				break;
-			case "prefs":
-				foreach (var kv in PlayerPrefs.All().OrderBy(k => k.Key, StringComparer.Ordinal))
-					Console.WriteLine(kv.Key + " = " + kv.Value);
-				break;
-			case "quit":
-				return false;
-			default:
-				Console.WriteLine("? " + line);
-				break;
+			switch (p[0])
+			{
+				case "frames":
+					Frames(p.Length > 1 ? int.Parse(p[1]) : 1);
+					break;
+				case "send":
+					Send(p[1], p[2], p.Length > 3 ? p[3] : null);
+					break;
+				case "key":
+					Press(resto);
+					break;
+				case "axis":
+					Input.SetAxis(resto.Substring(0, ultimo), float.Parse(resto.Substring(ultimo + 1), CultureInfo.InvariantCulture));
+					break;
+				case "slider":
+					// The player's drag of a UI slider (an active one)
+					GameObject slider = GameObject.Find(resto.Substring(0, ultimo));
+					if (slider == null)
+						Console.WriteLine("no active object " + resto.Substring(0, ultimo));
+					else
+						slider.GetComponent<Slider>().value = float.Parse(resto.Substring(ultimo + 1), CultureInfo.InvariantCulture);
+					break;
+				case "load":
+					Application.LoadLevel(p[1]);
+					Engine.Frame(FrameTime);
+					break;
+				case "show":
+					Console.WriteLine(Show(resto));
+					break;
+				case "prefs":
+					foreach (var kv in PlayerPrefs.All().OrderBy(k => k.Key, StringComparer.Ordinal))
+						Console.WriteLine(kv.Key + " = " + kv.Value);
+					break;
+				case "quit":
+					return false;
+				default:
+					Console.WriteLine("? " + line);
+					break;
+			}
+		}
+		catch (Exception e)
+		{
+			while (e.InnerException != null)
+				e = e.InnerException;
+			Console.WriteLine("! " + line + ": " + e.GetType().Name + ": " + e.Message);
 		}
 		return !Engine.quitRequested;
 	}
@@ -105,8 +125,8 @@ public static class Program
 
 	/// <summary>
 	/// What a UI button or the physics engine does: SendMessage to the object at the path, the
-	/// argument turned into the receiver's parameter type ("@path" gives that object's collider, or
-	/// a collision with it).
+	/// argument turned into the receiver's parameter type ("@path" gives that object, its collider,
+	/// or a collision with it). A button reaches public methods only, the engine its On... messages.
 	/// </summary>
 	public static void Send(string path, string method, string arg)
 	{
@@ -116,14 +136,20 @@ public static class Program
 			Console.WriteLine("no active object " + path);
 			return;
 		}
+		MethodInfo[] receptores = go.GetComponents<MonoBehaviour>()
+			.SelectMany(c => c.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
+			.Where(m => m.Name == method).ToArray();
+		if (receptores.Length > 0 && !receptores.Any(m => m.IsPublic) && !method.StartsWith("On"))
+		{
+			Console.WriteLine("not a button or engine message: " + method);
+			return;
+		}
 		if (arg == null)
 		{
 			go.SendMessage(method);
 			return;
 		}
-		Type tipo = go.GetComponents<MonoBehaviour>()
-			.Select(c => c.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
-			.Where(m => m != null && m.GetParameters().Length == 1)
+		Type tipo = receptores.Where(m => m.GetParameters().Length == 1)
 			.Select(m => m.GetParameters()[0].ParameterType).FirstOrDefault() ?? typeof(string);
 		go.SendMessage(method, Convert(arg, tipo));
 	}
@@ -132,7 +158,12 @@ public static class Program
 	{
 		if (arg.StartsWith("@"))
 		{
-			GameObject other = GameObject.Find(arg.Substring(1));
+			// A button's GameObject argument may be inactive; a collider or collision is an active object's
+			GameObject other = tipo == typeof(GameObject) ? Engine.FindAny(arg.Substring(1)) : GameObject.Find(arg.Substring(1));
+			if (other == null)
+				throw new ArgumentException("no object " + arg.Substring(1));
+			if (tipo == typeof(GameObject))
+				return other;
 			Collider col = other.GetComponent<Collider>();
 			return tipo == typeof(Collision) ? new Collision(col) : (object)col;
 		}
@@ -141,7 +172,7 @@ public static class Program
 		return System.Convert.ChangeType(arg, tipo, CultureInfo.InvariantCulture);
 	}
 
-	/// <summary>The active state of the object at the path and the text or sprite of its UI components.</summary>
+	/// <summary>The active state of the object at the path, the text or sprite (and enabled state) of its UI components, and whether its audio is muted.</summary>
 	public static string Show(string path)
 	{
 		GameObject go = Engine.FindAny(path);
@@ -151,7 +182,9 @@ public static class Program
 		Text t = go.GetComponent<Text>();
 		if (t != null) s += " text=\"" + t.text + "\"";
 		Image i = go.GetComponent<Image>();
-		if (i != null) s += " sprite=" + (i.sprite != null ? i.sprite.name : "none");
+		if (i != null) s += " sprite=" + (i.sprite != null ? i.sprite.name : "none") + (i.enabled ? " enabled" : " disabled");
+		AudioSource a = go.GetComponent<AudioSource>();
+		if (a != null) s += a.mute ? " mute" : " sound";
 		return s;
 	}
 }

@@ -432,8 +432,8 @@ public class MenuTests
 		Arranca();
 		Program.Run("send MenuEntrada ShowConfiguracion");
 		Juego.Frames(300);
-		Assert.Equal("CanvasConfiguracion/Controles/Control1: active sprite=MBIcontrol1", Program.Show("CanvasConfiguracion/Controles/Control1"));
-		Assert.Equal("CanvasConfiguracion/Controles/Control4: active sprite=MBIcontrol4", Program.Show("CanvasConfiguracion/Controles/Control4"));
+		Assert.Equal("CanvasConfiguracion/Controles/Control1: active sprite=MBIcontrol1 enabled", Program.Show("CanvasConfiguracion/Controles/Control1"));
+		Assert.Equal("CanvasConfiguracion/Controles/Control4: active sprite=MBIcontrol4 enabled", Program.Show("CanvasConfiguracion/Controles/Control4"));
 	}
 
 	[Fact]

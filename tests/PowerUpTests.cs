@@ -70,7 +70,7 @@ public class PowerUpTests
 		Assert.True(cubo.powCogido.isPlaying && cubo.audio.isPlaying);
 		Assert.Equal("Pw_3", cubo.audio.clip.name);
 		Assert.Equal("Coger_MB_3", yo.carPowerUp.lastOneShot.name);
-		Assert.Equal("Logica_Juego/Canvas/PowerUp: active sprite=PowerUp_MB_3", Program.Show("Logica_Juego/Canvas/PowerUp"));
+		Assert.Equal("Logica_Juego/Canvas/PowerUp: active sprite=PowerUp_MB_3 enabled", Program.Show("Logica_Juego/Canvas/PowerUp"));
 		Coge(1, false);
 		Assert.Equal(3, yo.powUpindex);
 		Juego.Frames(140);
