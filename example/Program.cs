@@ -172,7 +172,7 @@ public static class Program
 		return System.Convert.ChangeType(arg, tipo, CultureInfo.InvariantCulture);
 	}
 
-	/// <summary>The active state of the object at the path, the text or sprite (and enabled state) of its UI components, and whether its audio is muted.</summary>
+	/// <summary>The active state of the object at the path, the text or sprite (and enabled state) of its UI components, whether its audio is muted, and a car's speed and steering.</summary>
 	public static string Show(string path)
 	{
 		GameObject go = Engine.FindAny(path);
@@ -185,6 +185,8 @@ public static class Program
 		if (i != null) s += " sprite=" + (i.sprite != null ? i.sprite.name : "none") + (i.enabled ? " enabled" : " disabled");
 		AudioSource a = go.GetComponent<AudioSource>();
 		if (a != null) s += a.mute ? " mute" : " sound";
+		CarControl coche = go.GetComponent<CarControl>();
+		if (coche != null) s += string.Format(CultureInfo.InvariantCulture, " speed={0:0.0} steer={1:0.##}", coche.velocidad, coche.steerInput);
 		return s;
 	}
 }

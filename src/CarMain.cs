@@ -4,7 +4,8 @@ using UnityEngine;
 /// Entrada del jugador aplicada a su coche. Va en la raíz del coche (junto a CarControl y carComponent)
 /// y sólo actúa en el coche que iRDS da como actual. RaceManager escribe steering y virtual_up
 /// (1 frena, 0 acelera solo, -1 antes del semáforo verde), CarManager los botones izquierda/derecha,
-/// sensor y carComponent los estados (césped, agua, golpe de power-up, sanción por alerones).
+/// sensor y carComponent los estados (césped, agua, golpe de power-up al coche del jugador, sanción por
+/// alerones) y los frenos que ordenan (IRDSCarControllInput).
 /// </summary>
 public class CarMain : MonoBehaviour
 {
@@ -91,6 +92,19 @@ public class CarMain : MonoBehaviour
 			{
 				motor *= Mathf.Clamp01(1f - perfPeakSancion / miMotorPerfPeak);
 			}
+		}
+		// Los frenos que el juego ordena al coche (fuera de pista, apisonadora, electricidad) lo frenan como a los
+		// de la IA: valen hasta que se leen, y se siguen ordenando mientras duran
+		IRDSCarControllInput ordenes = GetComponent<IRDSCarControllInput>();
+		if(ordenes != null)
+		{
+			float freno = Mathf.Max(ordenes.brakeInput, ordenes.handBrakeInput);
+			if(freno > 0f && motor > 0f)
+			{
+				motor = Mathf.Max(0f, motor - freno);
+			}
+			ordenes.brakeInput = 0f;
+			ordenes.handBrakeInput = 0f;
 		}
 		control.motorInput = motor;
 	}

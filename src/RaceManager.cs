@@ -3362,6 +3362,9 @@ public class RaceManager : MonoBehaviour
 			panelConfigCamara.transform.Find("btnCalidad/txtCalidad").GetComponent<Text>().text		 = IdiomaManager.IdiomaKey("Graficos") + ": " + Opciones.NombreCalidad();
 			panelConfigCamara.transform.Find("btnResolution/txtResolution").GetComponent<Text>().text	 = IdiomaManager.IdiomaKey("Resolution") + ": " + Opciones.resolucionActual;
 
+			ConfiguracionControles.MarcaOpcion(panelConfigCamara.transform.Find("RaceLine"), GameManager.showRaceLine);
+			ConfiguracionControles.MarcaOpcion(panelConfigCamara.transform.Find("ButtonsTransparency"), GameManager.transparencyButtons);
+
 			GameManager.buttonBackState = 405;
 			
 		}else if(tipoVentana == "CONFIG")
@@ -3554,6 +3557,19 @@ public class RaceManager : MonoBehaviour
 		CerrarVentanaConfiguracion("CAMARA");
 	}
 	
+	// Interruptores de la ventana de la cámara: cambian la opción, que CloseCamara aplica y guarda
+	public void CambioRaceLine()
+	{
+		GameManager.showRaceLine = 1 - GameManager.showRaceLine;
+		ConfiguracionControles.MarcaOpcion(panelConfigCamara.transform.Find("RaceLine"), GameManager.showRaceLine);
+	}
+
+	public void CambioTransparencia()
+	{
+		GameManager.transparencyButtons = 1 - GameManager.transparencyButtons;
+		ConfiguracionControles.MarcaOpcion(panelConfigCamara.transform.Find("ButtonsTransparency"), GameManager.transparencyButtons);
+	}
+
 	// Función que cambia la camara 1->2->3
 	public void ChangeCamera()
 	{

@@ -833,7 +833,7 @@ public class carComponent : MonoBehaviour
 		//chafado
 		if (Estoy_chafado)
 		{
-			CarMain.recibiendoPowUp = true;
+			if(!soyIA) CarMain.recibiendoPowUp = true;
 			desacoplaAleronFr();
 			desacoplaAleronTr();
 			if(GameManager.Sonido_Status && !sonidoApiDone)
@@ -848,6 +848,7 @@ public class carComponent : MonoBehaviour
 			if (Tm_chafado > Tm_chafadoMax) {
 
 				Estoy_chafado = false;
+				if(!soyIA) CarMain.recibiendoPowUp = false;
 				sonidoApiDone = false;
 				Tm_chafado = 0;
 				if(!StartGame.MiniBikers)
@@ -870,7 +871,7 @@ public class carComponent : MonoBehaviour
 		if(StartGame.MiniBikers) {
 			if (Estoy_chamuscado)
 			{
-				CarMain.recibiendoPowUp = true;
+				if(!soyIA) CarMain.recibiendoPowUp = true;
 				aturdido.SetActive(true);
 				controlInp.setBrakeInput(1);
 				rigidbody.drag = 2f;
@@ -879,6 +880,7 @@ public class carComponent : MonoBehaviour
 				Tm_chamuscado += Time.deltaTime;
 				if (Tm_chamuscado > Tm_chamuscadoMax) {
 					Estoy_chamuscado = false;
+					if(!soyIA) CarMain.recibiendoPowUp = false;
 					if(!StartGame.MiniBikers)
 					{
 						rigidbody.drag = 0f;
@@ -901,7 +903,7 @@ public class carComponent : MonoBehaviour
 
 			if (hePisadoMantequilla)
 			{
-				CarMain.recibiendoPowUp = true;
+				if(!soyIA) CarMain.recibiendoPowUp = true;
 				rigidbody.drag = 0.2f;
 				control.ForwardWheelFriction.grip = 0f;
 				control.SidewaysWheelFriction.grip = 0f;
@@ -911,6 +913,7 @@ public class carComponent : MonoBehaviour
 				Tm_mantequilla += Time.deltaTime;
 				if (Tm_mantequilla > Tm_mantequillaMax) {
 					hePisadoMantequilla = false;
+					if(!soyIA) CarMain.recibiendoPowUp = false;
 					if(!StartGame.MiniBikers)
 					{
 						rigidbody.drag = 0f;
@@ -929,7 +932,7 @@ public class carComponent : MonoBehaviour
 
 			if (hePisadoAceite)
 			{
-				CarMain.recibiendoPowUp = true;
+				if(!soyIA) CarMain.recibiendoPowUp = true;
 				rigidbody.drag = 0.2f;
 				control.ForwardWheelFriction.grip = 2f;
 				control.SidewaysWheelFriction.grip = 2f;
@@ -943,6 +946,7 @@ public class carComponent : MonoBehaviour
 				}
 				if (Tm_aceite > Tm_aceiteMax * auxMulti) {
 					hePisadoAceite = false;
+					if(!soyIA) CarMain.recibiendoPowUp = false;
 					if(!StartGame.MiniBikers)
 					{
 						rigidbody.drag = 0f;
@@ -961,7 +965,7 @@ public class carComponent : MonoBehaviour
 
 			if (me_ha_dado_boomerang)
 			{
-				CarMain.recibiendoPowUp = true;
+				if(!soyIA) CarMain.recibiendoPowUp = true;
 				if(GameManager.Sonido_Status && !sonidoBoomerDone)
 				{
 					carRecibirPowerUp.PlayOneShot(reciboBoomerang);
@@ -988,7 +992,7 @@ public class carComponent : MonoBehaviour
 					control.ForwardWheelFriction.drift = iceForwardDrift;
 					control.SidewaysWheelFriction.drift = iceSidewaysDrift;
 					me_ha_dado_boomerang = false;
-					CarMain.recibiendoPowUp = false;
+					if(!soyIA) CarMain.recibiendoPowUp = false;
 					sonidoBoomerDone = false;
 				}
 				if (StartGame.MiniBikers && !enCollisionEnter)
@@ -2566,7 +2570,7 @@ public class carComponent : MonoBehaviour
 		control.ForwardWheelFriction.drift = 0;
 		control.SidewaysWheelFriction.drift = 0;
 		gameObject.rigidbody.AddForce(Vector3.forward * 40000);
-		CarMain.recibiendoPowUp = true;
+		if(!soyIA) CarMain.recibiendoPowUp = true;
 		StartCoroutine(iceTimer());
 	}
 
@@ -2591,7 +2595,7 @@ public class carComponent : MonoBehaviour
 			gameObject.rigidbody.AddForce(Vector3.right * -1000, ForceMode.Impulse);
 		}
 		hitByTire = true;
-		CarMain.recibiendoPowUp = true;
+		if(!soyIA) CarMain.recibiendoPowUp = true;
 		StartCoroutine(tireTimer());
 	}
 		//---------------------------------------------------------------------------//
@@ -3137,7 +3141,7 @@ public class carComponent : MonoBehaviour
 
 	public void offIce()
 	{
-		CarMain.recibiendoPowUp = false;
+		if(!soyIA) CarMain.recibiendoPowUp = false;
 		control.ForwardWheelFriction.grip = iceForwardGrip;
 		control.SidewaysWheelFriction.grip = iceSidewaysGrip;
 		control.ForwardWheelFriction.drift = iceForwardDrift;
@@ -3151,7 +3155,7 @@ public class carComponent : MonoBehaviour
 	public void offTire()
 	{
 		hitByTire = false;
-		CarMain.recibiendoPowUp = false;
+		if(!soyIA) CarMain.recibiendoPowUp = false;
 	}
 
 	// ---------------------------------------------------------------------------------//

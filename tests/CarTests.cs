@@ -209,6 +209,33 @@ public class CarTests
 	}
 
 	[Fact]
+	public void BotonesTactiles_GiranYFrenan()
+	{
+		CarControl coche = Carrera().GetComponent<CarControl>();
+		Salida();
+		string botones = "Logica_Juego/Canvas/ControlBotones/";
+		Program.Send(botones + "Izquierda", "OnPointerDown", null);
+		Juego.Frames(2);
+		Assert.Equal(-1f, coche.steerInput);
+		Program.Send(botones + "Izquierda", "OnPointerUp", null);
+		Program.Send(botones + "Derecha", "OnPointerDown", null);
+		Juego.Frames(2);
+		Assert.Equal(1f, coche.steerInput);
+		Program.Send(botones + "Derecha", "OnPointerUp", null);
+		Juego.Frames(2);
+		Assert.Equal(0f, coche.steerInput);
+		float velocidad = coche.velocidad;
+		Program.Send(botones + "Freno", "OnPointerDown", null);
+		Juego.Frames(60);
+		Assert.True(coche.velocidad < velocidad - 10f);
+		Program.Send(botones + "Freno", "OnPointerUp", null);
+		velocidad = coche.velocidad;
+		Juego.Frames(60);
+		Assert.True(coche.velocidad > velocidad + 5f);
+		Assert.Equal("", Errores());
+	}
+
+	[Fact]
 	public void Logro_BannerEIconosDeLasMotos()
 	{
 		Carrera();

@@ -196,6 +196,39 @@ public class PowerUpTests
 		Assert.Equal("", Errores());
 	}
 
+	[Fact]
+	public void CocheDelJugador_GiraTrasElGolpeAUnRivalYFrenaConLasOrdenesDelJuego()
+	{
+		Carrera();
+		Coge(3);
+		Program.Send("Mantequilla(Clone)", "OnTriggerEnter", "@" + Ia);
+		Program.Send("Logica_Juego/Canvas/ControlBotones/Izquierda", "OnPointerDown", null);
+		Juego.Frames(2);
+		Assert.True(ia.hePisadoMantequilla);
+		Assert.Equal(-1f, yo.GetComponent<CarControl>().steerInput);
+
+		// The player's own butter takes the steering until it is over
+		Program.Send("Logica_Juego/Canvas/ControlBotones/Izquierda", "OnPointerUp", null);
+		Juego.Frames(2);
+		Program.Send("Mantequilla(Clone)", "OnTriggerEnter", "@" + Yo);
+		Juego.Frames(1);
+		Program.Send("Logica_Juego/Canvas/ControlBotones/Izquierda", "OnPointerDown", null);
+		Juego.Frames(2);
+		Assert.Equal(0f, yo.GetComponent<CarControl>().steerInput);
+		Juego.Frames(200);
+		Assert.False(yo.hePisadoMantequilla);
+		Assert.Equal(-1f, yo.GetComponent<CarControl>().steerInput);
+
+		// Offroad, the brake the game orders slows the player's car, as it slows a rival
+		for (int i = 0; i < 180; i++)
+		{
+			Program.Send(Yo + "/Sensor", "OnTriggerStay", "@Logica_Circuito/Tierra");
+			Juego.Frames(1);
+		}
+		Assert.InRange(yo.GetComponent<CarControl>().velocidad, 0f, 6f);
+		Assert.Equal("", Errores());
+	}
+
 	static carComponent Coche(int n)
 	{
 		return GameObject.Find("IA_" + n + "(Clone)").GetComponent<carComponent>();

@@ -150,7 +150,12 @@ public class RaceTests
 		Assert.NotEqual(calidad, Texto("Logica_Juego/Canvas/ConfigCamara/btnCalidad/txtCalidad"));
 		rm.CambioResolucion();
 		rm.DevuelveNumCamera(2);
+		Assert.True(Engine.FindAny("Logica_Juego/Canvas/ConfigCamara/RaceLine/CheckOn").GetComponent<Image>().enabled);
+		Program.Send("Logica_Juego/RaceManager", "CambioRaceLine", null);
+		Assert.False(Engine.FindAny("Logica_Juego/Canvas/ConfigCamara/RaceLine/CheckOn").GetComponent<Image>().enabled);
 		rm.CloseCamara();
+		Assert.Equal(0, PlayerPrefs.GetInt("ShowRaceLine"));
+		Assert.False(Activo("Logica_Juego/Trazada"));
 		Assert.Equal(2, PlayerPrefs.GetInt("toggleCamera"));
 		Assert.True(IRDSStatistics.GetCurrentCar().GetComponent<carComponent>().camaraExt.enabled);
 		Assert.True(Activo("Logica_Juego/Canvas/MenuPausa"));
@@ -159,7 +164,10 @@ public class RaceTests
 		Engine.FindAny("Logica_Juego/Canvas/ConfigControles/Sensibility").GetComponent<Slider>().value = 0.5f;
 		rm.DevuelveNumControl(2);
 		Assert.False(Activo("Logica_Juego/Canvas/ConfigControles/InvertedControls"));
+		Program.Send("Logica_Juego/Canvas/ConfigControles", "CambioShowButtonGas", null);
+		Assert.True(Engine.FindAny("Logica_Juego/Canvas/ConfigControles/ShowButtonGas/CheckOn").GetComponent<Image>().enabled);
 		rm.CloseConfiguration();
+		Assert.Equal(1, PlayerPrefs.GetInt("ShowButtonGas"));
 		Assert.Equal(2, PlayerPrefs.GetInt("controltype"));
 		Assert.Equal(0.5f, PlayerPrefs.GetFloat("Sensibility"));
 		Assert.False(Activo("Logica_Juego/Canvas/ConfigControles"));

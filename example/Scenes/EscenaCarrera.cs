@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using SimpleJSON;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using static Escena;
 
@@ -195,6 +196,16 @@ public static class EscenaCarrera
 		rm.buttonBreakSteering = Boton(rm.panelControlVolante, "Freno");
 		rm.sliderIzq = Nodo(rm.panelControlVolante, "Volante").AddComponent<Slider>();
 		rm.sliderDer = Nodo(rm.panelControlAnalogico2, "Stick").AddComponent<Slider>();
+		// The touch buttons: pressed and released, they call BotonesControlCoche's receivers
+		BotonesControlCoche botones = canvas.GetComponent<BotonesControlCoche>();
+		foreach (GameObject panel in new[] { rm.panelControlAnalogico1, rm.panelControlAcelerometro, rm.panelControlVolante })
+		{
+			Tactil(panel.transform.Find("Gas").gameObject, botones.PulsaAcelerador, botones.SueltaAcelerador);
+			Tactil(panel.transform.Find("Freno").gameObject, botones.PulsaFreno, botones.SueltaFreno);
+		}
+		Tactil(Boton(rm.panelControlAnalogico1, "Izquierda"), botones.PulsaIzquierda, botones.SueltaIzquierda);
+		Tactil(Boton(rm.panelControlAnalogico1, "Derecha"), botones.PulsaDerecha, botones.SueltaDerecha);
+		Tactil(rm.sliderIzq.gameObject, botones.TocaVolante, botones.SueltaVolante);
 
 		// HUD
 		rm.panelMenuSuperior = Panel(canvas, "MenuSuperior");
@@ -237,6 +248,10 @@ public static class EscenaCarrera
 		foreach (string t in new[] { "ventana/TextTitulo", "RaceLine/Text", "ButtonsTransparency/Text", "ventana/Aceptar/Text", "btnCalidad/txtCalidad", "btnResolution/txtResolution" })
 		{
 			Texto(rm.panelConfigCamara, t);
+		}
+		foreach (string t in new[] { "RaceLine/CheckOff", "RaceLine/CheckOn", "ButtonsTransparency/CheckOff", "ButtonsTransparency/CheckOn" })
+		{
+			Nodo(rm.panelConfigCamara, t).AddComponent<Image>();
 		}
 		rm.cameraButton = Imagenes(rm.panelConfigCamara, "Camara", 4);
 		rm.panelConfigCamara.SetActive(false);
@@ -525,6 +540,17 @@ public static class EscenaCarrera
 		boton.AddComponent<RectTransform>();
 		boton.AddComponent<Image>();
 		return boton;
+	}
+
+	static void Tactil(GameObject boton, Action<BaseEventData> pulsa, Action<BaseEventData> suelta)
+	{
+		EventTrigger trigger = boton.AddComponent<EventTrigger>();
+		EventTrigger.Entry down = new EventTrigger.Entry { eventID = EventTriggerType.PointerDown };
+		down.callback.AddListener(pulsa);
+		EventTrigger.Entry up = new EventTrigger.Entry { eventID = EventTriggerType.PointerUp };
+		up.callback.AddListener(suelta);
+		trigger.triggers.Add(down);
+		trigger.triggers.Add(up);
 	}
 
 	static Material Mat(string nombre)
