@@ -403,7 +403,7 @@ public class StartGame : MonoBehaviour
 		// SI LA VERSION EN EL PLAYERPREFS ES INFERIOR A L'ACTUAL BORRAR PlayerPrefs DEL JSON NIVELES
 		bool borradoNecesario = false;
 
-		// If the stored levels version is below the built-in default, the cached level and skin
+		// If the stored levels or skins version is below its built-in default, the cached level and skin
 		// JSON is discarded, so the built-in data is used and the server versions are fetched
 		// again.
 		if (PlayerPrefs.HasKey ("Version_niveles")) 		// si tengo el string PlayerPrefs tengo que tengo el contenido de VERSION_Niveles_JSON
@@ -412,11 +412,10 @@ public class StartGame : MonoBehaviour
 			if (versionEnJuego < VERSION_Niveles_JSON_default) {borradoNecesario = true; }
 		}
 
-		if (PlayerPrefs.HasKey ("VERSION_JSON_Skins")) 		// si tengo el string PlayerPrefs tengo que tengo el contenido de VERSION_Niveles_JSON
+		if (PlayerPrefs.HasKey ("Version_skins")) 		// si tengo el string PlayerPrefs tengo que tengo el contenido de VERSION_Niveles_JSON
 		{
-			int versionEnJuego = PlayerPrefs.GetInt("VERSION_JSON_Skins");
-			// The stored skins version is compared against the levels default.
-			if (versionEnJuego < VERSION_Niveles_JSON_default) {borradoNecesario = true; }
+			int versionEnJuego = PlayerPrefs.GetInt("Version_skins");
+			if (versionEnJuego < VERSION_JSON_Skins_default) {borradoNecesario = true; }
 		}
 
 		if (borradoNecesario == true)
@@ -1047,7 +1046,9 @@ public class StartGame : MonoBehaviour
 
 		Debug.Log ("Fin CargarJson");
 		// The object was kept alive across scenes with DontDestroyOnLoad. It is destroyed only
-		// here, once the fetch is done, and Update stops driving scene loads from then on.
+		// here, once the fetch and the level and skin downloads are done, and Update stops driving
+		// scene loads from then on.
+		while (Json_cargado == false) yield return null;
 		Destroy(gameObject);
 	}
 
@@ -1140,7 +1141,7 @@ public class StartGame : MonoBehaviour
 		Debug.Log (" Json de Internet descargado" );
 
 		// The online parser sets the same fields as the offline one. It also handles the alerts,
-		// level and skin downloads, and notifications. It does not read premioHotRace.
+		// level and skin downloads, and notifications.
 		InAppManager._cantidadMiniPackMonedas   	= data["coinspack1"].AsInt;
 		InAppManager._cantidadFavouritePackMonedas  = data["coinspack2"].AsInt;
 		InAppManager._cantidadLargePackMonedas   	= data["coinspack3"].AsInt;
@@ -1168,6 +1169,8 @@ public class StartGame : MonoBehaviour
 		GameManager.monedasDificultades[0]= data["temporada_premio1"].AsInt;
 		GameManager.monedasDificultades[1]= data["temporada_premio2"].AsInt;
 		GameManager.monedasDificultades[2]= data["temporada_premio3"].AsInt;
+
+		GameManager.premioHotRace = data["premioHotRace"].AsInt;
 
 		string[] ads = data["sistemaAnuncios"].Value.ToString().Split(","[0]);
 
@@ -1523,9 +1526,10 @@ public class StartGame : MonoBehaviour
 	
 	private void Update()
 	{
-		// Json_cargado turns true only after all eight download coroutines have set their flags,
-		// whether or not each one succeeded. Nca is not part of this check.
-		if (Gam == true && Gas == true && Geu == true && Ppi == true && Tiv == true && Tmi == true && Coc == true && Ski == true)
+		// Json_cargado turns true only after the seven download coroutines have set their flags,
+		// whether or not each one succeeded. Nca and Coc are not part of this check: their
+		// downloads are never started.
+		if (Gam == true && Gas == true && Geu == true && Ppi == true && Tiv == true && Tmi == true && Ski == true)
 		{
 			Json_cargado = true;
 		}

@@ -324,6 +324,40 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void Configuracion_SonidoMusicaGraficosTiendasYAtras()
+	{
+		Juego.Nuevo();
+		Arranca();
+		EsperaJson();
+		Pulsa("ShowConfiguracion");
+		Assert.False(Activo("CanvasMonedas") || Activo("CanvasPatrocinios"));
+
+		foreach (string boton in new[] { "Sonido", "Musica", "Graficos", "Tienda", "Patrocinios" })
+			Program.Send("CanvasConfiguracion", boton, null);
+		Juego.Frames(1);
+		Assert.Equal(("OFF", "OFF"), (PlayerPrefs.GetString("Sound"), PlayerPrefs.GetString("Music")));
+		Assert.True(AudioManager.AudioM.efectos.mute && AudioManager.AudioM.musica.mute);
+		Assert.Equal(new[] { false, false, false, true }, Engine.FindAny("CanvasConfiguracion/Sonido").GetComponentsInChildren<Image>().Select(i => i.enabled));
+		Assert.Equal(IdiomaManager.IdiomaKey("Graficos") + ": Low", Texto("CanvasConfiguracion/Graficos/Text"));
+		Assert.Equal(0, PlayerPrefs.GetInt("Quality"));
+		Assert.True(Activo("CanvasMonedas") && Activo("CanvasPatrocinios"));
+
+		Program.Send("CanvasConfiguracion", "Musica", null);
+		Program.Send("CanvasConfiguracion", "Atras", null);
+		Juego.Frames(1);
+		Assert.False(Activo("CanvasConfiguracion"));
+		Assert.True(Activo(Menu));
+		Assert.Equal(100, GameManager.buttonBackState);
+		Assert.Equal("ON", PlayerPrefs.GetString("Music"));
+		Assert.False(AudioManager.AudioM.musica.mute);
+
+		Pulsa("ShowCanvasLogroDiario");
+		Program.Send("CanvasLogroDiario", "Atras", null);
+		Assert.False(Activo("CanvasLogroDiario"));
+		Assert.Empty(Errores());
+	}
+
+	[Fact]
 	public void LogroDiario_Salir_IOSYTextos()
 	{
 		Juego.Nuevo();

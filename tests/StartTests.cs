@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -181,6 +183,57 @@ public class StartTests
 		finally
 		{
 			Environment.SetEnvironmentVariable("LANG", lang);
+		}
+	}
+
+	[Fact]
+	public void NuevaVersionDeNiveles_SeDescargaEntera_YCuentaAlReiniciar()
+	{
+		string servidor = Path.Combine(Path.GetTempPath(), "racegame-server-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(servidor);
+		foreach (string f in Directory.GetFiles(Juego.Servidor))
+			File.Copy(f, Path.Combine(servidor, Path.GetFileName(f)));
+		File.WriteAllText(Path.Combine(servidor, "getInfoAndroid3.php"), Respuesta().Replace("\"jsonVersion\": 7", "\"jsonVersion\": 8"));
+		string gira = "[" + string.Join(",", Enumerable.Range(1, 4).Select(n => "{\"nivel\": " + n + ", \"circuito\": " + (9 + n) + ", \"vueltas\": 2}")) + "]";
+		File.WriteAllText(Path.Combine(servidor, "GiraAmericana.json"), gira);
+		string datos = Juego.Nuevo(servidor);
+		Arranca();
+
+		Assert.Equal(8, PlayerPrefs.GetInt("Version_niveles"));
+		Assert.Equal(gira, PlayerPrefs.GetString("VERSION_Niveles_JSON_GiraAmericana"));
+		Assert.Equal("[]\n", PlayerPrefs.GetString("VERSION_JSON_Skins"));
+
+		Juego.Nuevo(servidor);
+		Environment.SetEnvironmentVariable("GAME_DATA_DIR", datos);
+		Juego.AlMenu();
+		Assert.Equal(gira, StartGame.VERSION_Niveles_JSON_GiraAmericana);
+		Assert.Equal("0/57", Juego.Texto("MenuEntrada/Background/Campeonatos/Stars"));
+	}
+
+	[Fact]
+	public void SistemaEnFrances_ArrancaAlMenuConSusTextos()
+	{
+		string lang = Environment.GetEnvironmentVariable("LANG");
+		CultureInfo cultura = CultureInfo.CurrentCulture;
+		try
+		{
+			Juego.Nuevo(Juego.Servidor);
+			Environment.SetEnvironmentVariable("LANG", "fr_FR.UTF-8");
+			CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+			Juego.AlMenu();
+			Juego.Frames(330);
+
+			Assert.Empty(Juego.Errores());
+			Assert.Equal("fr", StartGame.idi);
+			Assert.Equal(20000, TorneoOnline.Torneo_premio);
+			Assert.Equal(0.99f, InAppManager.mdcoinpack1);
+			Assert.Equal(IdiomaManager.IdiomaKey("Torneos"), Juego.Texto("MenuEntrada/Background/Campeonatos/Text"));
+			Assert.Equal(IdiomaManager.IdiomaKey("Configuracion"), Juego.Texto("CanvasConfiguracion/Titulo"));
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("LANG", lang);
+			CultureInfo.CurrentCulture = cultura;
 		}
 	}
 }

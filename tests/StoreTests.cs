@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -153,5 +154,19 @@ public class StoreTests
 		Program.Send("CanvasMonedas", "Comprar", "mdcoinpack1");
 
 		Assert.True(Espera("CanvasMonedas").activeSelf);
+	}
+
+	[Fact]
+	public void TiendasAbiertasDesdeLaConfiguracion_MuestranElPrecioDeCadaPack()
+	{
+		Juego.Nuevo();
+		Juego.AlMenu();
+		Juego.Frames(330);
+		Program.Send("MenuEntrada", "ShowConfiguracion", null);
+		Program.Send("CanvasConfiguracion", "Tienda", null);
+		Program.Send("CanvasConfiguracion", "Patrocinios", null);
+
+		Assert.Equal(new[] { "0.99", "1.99", "4.99", "9.99", "19.99" }, new[] { 1, 2, 3, 4, 5 }.Select(n => Juego.Texto("CanvasMonedas/mdcoinpack" + n + "/Text")));
+		Assert.Equal(new[] { "0.99", "2.99", "9.99" }, new[] { "mdsponsorpack1", "mdsponsorpack2", "mdlifemember" }.Select(p => Juego.Texto("CanvasPatrocinios/" + p + "/Text")));
 	}
 }

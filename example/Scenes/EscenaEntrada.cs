@@ -134,10 +134,16 @@ public static class EscenaEntrada
 		ri.retosListaRetosCanvas = Texto(logroDiario, "ListaLogros/Titulo");
 		ri.AceptarListaRetosCanvas = Texto(logroDiario, "ListaLogros/Aceptar/Text");
 
-		foreach (GameObject c in new[] { configuracion, logroDiario, hotRace, nextHotRace, ranking, loading })
-			c.SetActive(false);
-
+		// Los botones de la configuración y la salida del reto diario; las tiendas, ocultas hasta que se abren
 		CanvasTienda.Build();
+		MenuConfiguracion mc = configuracion.AddComponent<MenuConfiguracion>();
+		mc.textGraficos = ri.textGraficos;
+		mc.canvasMonedas = Engine.FindAny("CanvasMonedas");
+		mc.canvasPatrocinios = Engine.FindAny("CanvasPatrocinios");
+		logroDiario.AddComponent<VentanaMenu>();
+
+		foreach (GameObject c in new[] { configuracion, logroDiario, hotRace, nextHotRace, ranking, loading, mc.canvasMonedas, mc.canvasPatrocinios })
+			c.SetActive(false);
 	}
 
 	static Image Imagen(GameObject raiz, string path, string sprite)

@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 
@@ -54,8 +55,10 @@ namespace UnityEngine
 			Physics.ignored.Clear();
 		}
 
+		// The scripts run under the invariant culture, whatever the system's language (LANG sets only Application.systemLanguage).
 		public static void Frame(float dt)
 		{
+			CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 			Time.Advance(dt);
 			foreach (MonoBehaviour mb in Behaviours())
 				if (mb.live && !mb.started && mb.enabled)
