@@ -18,18 +18,8 @@ public static class Program
 	{
 		Engine.RegisterScene("Init", EscenaInit.Build);
 		Engine.RegisterScene("Entrada", EscenaEntrada.Build);
-		Engine.RegisterScene("CAMPEONATO", EscenaVacia);
-		Engine.RegisterScene("SELECCION_COCHES", EscenaVacia);
-		Engine.RegisterScene("TORNEO", EscenaVacia);
+		EscenasSeleccion.Registrar();
 		EscenaCarrera.Registrar();
-	}
-
-	/// <summary>A scene whose scripts are not here: only its camera.</summary>
-	static void EscenaVacia()
-	{
-		GameObject camara = new GameObject("Main Camera");
-		camara.tag = "MainCamera";
-		camara.AddComponent<Camera>();
 	}
 
 	/// <summary>The argument "MiniDrivers" starts the cars' edition (StartGame.MiniBikers, set at build time in the game).</summary>

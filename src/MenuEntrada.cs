@@ -39,7 +39,7 @@ public class MenuEntrada : MonoBehaviour {
 	public TextAsset cochesJSON;
 
 	private SimpleJSON.JSONNode nodeDeLosCochesDeEsteBinario; 
-	private List <Coche> listaCochesDeEsteBinario = new List<Coche>();
+	private List <Coche> listaCochesDeEsteBinario = GameManager.TodosCochesDeEsteBinario;
 
 	[Header ("Otros")]
 	public GameObject hotRaceButton;

@@ -51,10 +51,11 @@ public class Tutoriales : MonoBehaviour
 		}
 	}
 
-	// Tras el tercero, o al saltar el tutorial (alerta "ExitTutorial"): se da por acabado y se va a la entrada
+	// Tras el tercero, o al saltar el tutorial (alerta "ExitTutorial"): se da por acabado, la carrera vuelve a ser Normal y se va a la entrada
 	public void AcabaTutorial()
 	{
 		Time.timeScale = 1f;
+		GameManager.Tipo_carrera_actual = GameManager.Tipos_Carrera.Normal;
 		GameManager.tutorialAcabado = true;
 		PlayerPrefs.SetInt("Tutorial", 3);
 		Application.LoadLevel("Entrada");

@@ -7,13 +7,12 @@ using static Juego;
 // The cars' damage, pits, respawn and crash, the surfaces, the cameras and wheel, and the banner, in the host's race level.
 public class CarTests
 {
-	// Scene 0 with the tutorials done, the menu, then the race level (two laps); the player's car
+	// Scene 0 with the tutorials done, the menu, then the race level (its championship's laps); the player's car
 	static carComponent Carrera(bool motos = true, System.Action antes = null)
 	{
 		Juego.Nuevo();
 		StartGame.MiniBikers = motos;
 		Juego.AlMenu();
-		GameManager.vueltas = 2;
 		antes?.Invoke();
 		Application.LoadLevel("01_Melbourne_MB");
 		Juego.Frames(3);
@@ -175,7 +174,7 @@ public class CarTests
 	{
 		carComponent yo = Carrera(true, () =>
 		{
-			GameManager.lluvia = 1;
+			GameManager.debug_lluviaForzada = 1;
 			GameManager.controlGuardado = 2;
 		});
 		Transform camara = yo.camaraExt.transform;

@@ -15,8 +15,15 @@ public class RaceTests
 		Juego.Nuevo(servidor);
 		Juego.AlMenu();
 		GameManager.Tipo_carrera_actual = tipo;
-		GameManager.vueltas = 1;
-		Application.LoadLevel(Nivel);
+		Carga(Nivel, rapido);
+		Object.FindObjectOfType<IRDSStatistics>().totalLaps = 1;
+		return RaceManager.RaceManagerScript;
+	}
+
+	// The level the player loads, on a short track
+	static void Carga(string nivel, bool rapido)
+	{
+		Application.LoadLevel(nivel);
 		Juego.Frames(1);
 		Debug.history.Clear();
 		Object.FindObjectOfType<IRDSStatistics>().trackLength = 100f;
@@ -24,7 +31,16 @@ public class RaceTests
 		{
 			GameManager.Coche_Seleccionado = GameManager.TodosCochesDeEsteBinario.Last();
 		}
-		return RaceManager.RaceManagerScript;
+	}
+
+	// Scene 0 with the tutorials done, the menu, its button (the scene it goes to), then the level
+	static void Ruta(System.Action boton, string nivel)
+	{
+		Juego.Nuevo();
+		Juego.AlMenu();
+		boton();
+		Juego.Frames(1);
+		Carga(nivel, true);
 	}
 
 	// Tap to skip the intro, then the four seconds of traffic lights
@@ -189,6 +205,58 @@ public class RaceTests
 	}
 
 	[Fact]
+	public void Campeonato_LaCarreraDelNivelConSusVueltasYSuPremio()
+	{
+		// The bikes' GiraAsiatica (championship 2), level 1: circuit 4, two laps, 4000 to the winner
+		Ruta(() => MenuEntrada.MenuEntradaScript.BotonesEntrada("CAMPEONATOS"), "04_Sakhir_MB");
+		Assert.Equal(GameManager.Tipos_Carrera.Normal, GameManager.Tipo_carrera_actual);
+		Assert.Equal(2, IRDSStatistics.GetTotalLaps());
+		Salida();
+		Meta();
+		Assert.True(Activo("Logica_Juego/Canvas/FinalTorneo"));
+		Assert.Contains("$4000", Texto("Logica_Juego/Canvas/FinalTorneo/Image/TextPremio"));
+		Assert.StartsWith("3,", PlayerPrefs.GetString("Campeonato_2"));
+		Assert.Equal("", Errores());
+	}
+
+	[Fact]
+	public void HotRace_ElJugadorEntraEnLaParrillaDelMenu()
+	{
+		// The bikes' first hot race: four cars and three laps on circuit 3
+		Ruta(() =>
+		{
+			MenuEntrada.MenuEntradaScript.HotRace();
+			MenuEntrada.MenuEntradaScript.GoHotRace();
+		}, "03_Shanghai_MB");
+		Salida();
+		Assert.Equal(5, Object.FindObjectOfType<IRDSStatistics>().GetAllDrivers().Length);
+		Assert.Equal("1/3", Texto("Logica_Juego/Canvas/MenuSuperior/Lapcont_txt"));
+		Assert.Equal("", Errores());
+	}
+
+	[Fact]
+	public void Temporada_CadaEtapaEnSuHueco()
+	{
+		// A new season's first two stages, each won: the second from the level map the first goes back to
+		Ruta(() => MenuEntrada.MenuEntradaScript.entraEnDificultadTemporada(0), Nivel);
+		foreach (int etapa in new[] { 1, 2 })
+		{
+			if (etapa == 2)
+			{
+				Assert.Equal("TORNEO", Application.loadedLevelName);
+				Carga(Nivel, true);
+			}
+			Salida();
+			Meta();
+			RaceManager.RaceManagerScript.FinDeCadaNivelDeTemporada();
+			Juego.Frames(100);
+		}
+		Assert.StartsWith("1,25,", PlayerPrefs.GetString("Temporada").Split(',', 4)[3]);
+		Assert.Equal(3, PlayerPrefs.GetInt("NivelTemporada"));
+		Assert.Equal("", Errores());
+	}
+
+	[Fact]
 	public void Fin_HotRaceGanadaDaElPremio()
 	{
 		Carrera(GameManager.Tipos_Carrera.HotRace, true);
@@ -289,6 +357,7 @@ public class RaceTests
 		Juego.Frames(1);
 		Assert.Equal("Entrada", Application.loadedLevelName);
 		Assert.Equal(3, PlayerPrefs.GetInt("Tutorial"));
+		Assert.Equal(GameManager.Tipos_Carrera.Normal, GameManager.Tipo_carrera_actual);
 		Assert.Equal("", Errores());
 	}
 }

@@ -22,6 +22,16 @@ public static class Escena
 		return actual;
 	}
 
+	// The camera of a scene loaded after scene 0, with LoadInitScene (it loads scene 0 first when the game starts in that scene)
+	public static GameObject Camara()
+	{
+		new GameObject("LoadInitScene").AddComponent<LoadInitScene>();
+		GameObject camara = new GameObject("Main Camera");
+		camara.tag = "MainCamera";
+		camara.AddComponent<Camera>();
+		return camara;
+	}
+
 	public static Text Texto(GameObject padre, string ruta)
 	{
 		return Nodo(padre, ruta).AddComponent<Text>();

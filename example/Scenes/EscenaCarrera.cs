@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using SimpleJSON;
 using UnityEngine;
 using UnityEngine.UI;
@@ -13,8 +12,12 @@ using static Escena;
 /// </summary>
 public static class EscenaCarrera
 {
-	// The race levels, named as RaceManager's circuit list expects them, with the edition suffix (Monaco: the cars' edition).
-	public static readonly string[] Niveles = { "01_Melbourne_MB", "26_Mugello_MB", "06_Monaco_MD" };
+	// The race levels: the circuits of RaceManager's list, each with either edition's suffix (_MB the bikes, _MD the cars).
+	public static readonly string[] Niveles = { "01_Melbourne", "02_Sepang", "03_Shanghai", "04_Sakhir", "05_Montmelo", "06_Monaco",
+		"07_Gillesvilleneuve", "08_Spielberg", "09_Silverstone", "10_Hockenheim", "11_Budapest", "12_Spa", "13_Monza", "14_Singapore",
+		"15_Suzuka", "16_Sochi", "17_Austin", "18_Mexico", "19_SaoPaulo", "20_YasMarina", "21_Qatar", "23_Argentina", "24_Jerez",
+		"25_Lemans", "26_Mugello", "28_Assen", "29_Sachenring", "30_Indianapolis", "31_Brno", "33_Sanmarino", "34_Motorland",
+		"35_Motegi", "36_Philip_Island", "38_Cheste", "39_Baku" };
 
 	// The player's car prefab (IRDSLevelLoadVariables.selectedCar) and the AI drivers, by edition.
 	public const string CochePlayer = "P_-MARQUEZ";
@@ -26,7 +29,8 @@ public static class EscenaCarrera
 		Engine.RegisterScene("GameManager", Build);
 		foreach (string nivel in Niveles)
 		{
-			Engine.RegisterScene(nivel, () => Construir(true));
+			Engine.RegisterScene(nivel + "_MB", () => Construir(true));
+			Engine.RegisterScene(nivel + "_MD", () => Construir(true));
 		}
 	}
 
@@ -39,6 +43,7 @@ public static class EscenaCarrera
 	static void Construir(bool camaraWow)
 	{
 		PreparaCarrera();
+		new GameObject("LoadInitScene").AddComponent<LoadInitScene>();
 
 		GameObject circuito = new GameObject("Logica_Circuito");
 		Nodo(circuito, "Arboles");
@@ -102,13 +107,90 @@ public static class EscenaCarrera
 		PistaCarrera.Build();
 	}
 
-	// What the car selection scene (SELECCION_COCHES, not here) and the championship scene would have set
+	// Stands for the scenes that are not here, as they set the race before its level loads: the championship and
+	// level-map scenes ("CAMPEONATO", "TORNEO") pick a championship race (type Normal) on a level of the level lists,
+	// and the car-selection scene ("SELECCION_COCHES") the car, and the grid, laps and weather of the race type
+	// the menu chose (hot race, season, online tournament).
 	static void PreparaCarrera()
+	{
+		Coches();
+		int.TryParse(Application.loadedLevelName.Split('_')[0], out GameManager.circuito);
+		if (GameManager.Tipo_carrera_actual == GameManager.Tipos_Carrera.Reto)
+		{
+			GameManager.Tipo_carrera_actual = GameManager.Tipos_Carrera.Normal;
+		}
+		switch (GameManager.Tipo_carrera_actual)
+		{
+			case GameManager.Tipos_Carrera.HotRace:
+				// The player joins the menu's hot-race grid at his slot; datosDificultad holds the AI cars' alone
+				// (RaceManager.CargarValoresIA reads it by AI car), so it stays as the menu set it
+				if (!GameManager.datosParrilla.Exists(p => p.coche == "0"))
+				{
+					GameManager.datosParrilla.Insert(GameManager.Mi_posicion_Parrilla - 1, new Parrilla("0"));
+				}
+				GameManager.vueltas = GameManager.numVueltasHotRace;
+				return;
+			case GameManager.Tipos_Carrera.Online:
+				GameManager.circuito = TorneoOnline.Torneo_circuito;
+				GameManager.vueltas = TorneoOnline.Torneo_vueltas;
+				GameManager.lluvia = TorneoOnline.torneo_lluvia;
+				GameManager.noche = TorneoOnline.torneo_noche;
+				break;
+			case GameManager.Tipos_Carrera.Temporada:
+				// The stage GameManager.nivelTemporada says (1 the first), saved at its slot; the season's races as
+				// the menu counts them ("Race N/18", "/21")
+				GameManager.nivelTemporada = Mathf.Max(GameManager.nivelTemporada, 1);
+				GameManager.nivel = GameManager.nivelTemporada;
+				GameManager.numCircuitosPorNivel = StartGame.MiniBikers ? 18 : 21;
+				break;
+			case GameManager.Tipos_Carrera.Normal:
+				Campeonato();
+				break;
+		}
+		// Eight cars, the player's in his slot
+		GameManager.datosParrilla.Clear();
+		GameManager.datosDificultad.Clear();
+		for (int i = 0; i < 8; i++)
+		{
+			GameManager.datosParrilla.Add(new Parrilla(i == GameManager.Mi_posicion_Parrilla - 1 ? "0" : (1 + i % 2).ToString()));
+			GameManager.datosDificultad.Add(new Dificultad(0));
+		}
+	}
+
+	// The championship race on the loaded circuit: the level lists' entry whose circuit it is gives its championship,
+	// level, laps, weather and prizes (a circuit in no list keeps the last championship's)
+	static void Campeonato()
+	{
+		for (int c = 1; c <= EscenaEntrada.Campeonatos.Length; c++)
+		{
+			JSONNode niveles = EscenasSeleccion.Niveles(c);
+			for (int i = 0; i < niveles.Count; i++)
+			{
+				JSONNode n = niveles[i];
+				if (n["circuito"].AsInt == GameManager.circuito)
+				{
+					GameManager.campeonato = c;
+					GameManager.numCircuitosPorNivel = niveles.Count;
+					GameManager.nivel = n["nivel"].AsInt;
+					GameManager.vueltas = n["vueltas"].AsInt;
+					GameManager.lluvia = n["lluvia"].AsInt;
+					GameManager.noche = n["noche"].AsInt;
+					GameManager.premio1 = n["premio1"].AsInt;
+					GameManager.premio2 = n["premio2"].AsInt;
+					GameManager.premio3 = n["premio3"].AsInt;
+					return;
+				}
+			}
+		}
+	}
+
+	// The car list, the menu's (MenuEntrada.CargarDatosCochesJSON) or, when the menu didn't run (the tutorial),
+	// read here; and the selected car, the first until one is chosen
+	public static void Coches()
 	{
 		if (GameManager.TodosCochesDeEsteBinario.Count == 0)
 		{
-			string fichero = Path.Combine(AppContext.BaseDirectory, "data", "coches.json");
-			JSONNode coches = JSON.Parse(File.Exists(fichero) ? File.ReadAllText(fichero) : "[{\"car\":1},{\"car\":2},{\"car\":3}]");
+			JSONNode coches = JSON.Parse(EscenaEntrada.Datos("coches").text);
 			for (int i = 0; i < coches.Count; i++)
 			{
 				JSONNode c = coches[i];
@@ -122,24 +204,6 @@ public static class EscenaCarrera
 		{
 			GameManager.Coche_Seleccionado = GameManager.TodosCochesDeEsteBinario[0];
 		}
-		if (GameManager.datosParrilla.Count == 0)
-		{
-			for (int i = 0; i < 8; i++)
-			{
-				GameManager.datosParrilla.Add(new Parrilla(i == GameManager.Mi_posicion_Parrilla - 1 ? "0" : (1 + i % 2).ToString()));
-				GameManager.datosDificultad.Add(new Dificultad(0));
-			}
-		}
-		if (GameManager.nivel == 0)
-		{
-			GameManager.campeonato = 1;
-			GameManager.nivel = 1;
-			GameManager.numCircuitosPorNivel = 3;
-			GameManager.premio1 = 3000;
-			GameManager.premio2 = 2000;
-			GameManager.premio3 = 1000;
-		}
-		int.TryParse(Application.loadedLevelName.Split('_')[0], out GameManager.circuito);
 	}
 
 	static void LogicaJuego()
@@ -448,6 +512,7 @@ public static class EscenaCarrera
 		car.Boomerang = Engine.MakeAsset(boomerang);
 		GameObject ragdoll = new GameObject("MotoRespawn");
 		ragdoll.AddComponent<Rigidbody>();
+		ragdoll.AddComponent<ragdollForce>();
 		ragdoll.AddComponent<MeshRenderer>().materials = new[] { Mat("Moto"), Mat("Moto"), Mat("Moto") };
 		Nodo(ragdoll, "MINIBIKER_RAGDOLL/+Pelvis").AddComponent<Rigidbody>();
 		Nodo(ragdoll, "MINIBIKER_RAGDOLL/Pilot").AddComponent<MeshRenderer>().materials = new[] { Mat("Piloto"), Mat("PilotoCasco") };

@@ -11,11 +11,12 @@ using static Escena;
 /// </summary>
 public static class EscenaEntrada
 {
+	// The championships' level lists, in the menu's order (championship N is "Campeonato_N")
+	public static readonly string[] Campeonatos = { "TorneoWelrilor", "GiraAsiatica", "GiraEuropea", "GiraAmericana", "PrimerosPilotos", "TorneoMiniDrivers" };
+
 	public static void Build()
 	{
-		GameObject camara = new GameObject("Main Camera");
-		camara.tag = "MainCamera";
-		camara.AddComponent<Camera>();
+		Camara();
 
 		GameObject configuracion = new GameObject("CanvasConfiguracion");
 		GameObject logroDiario = new GameObject("CanvasLogroDiario");
@@ -79,9 +80,8 @@ public static class EscenaEntrada
 		m.canvasDificultadTemporada = dificultad;
 		m.canvasRankingTop8 = ranking;
 		m.canvasLoading = loading;
-		string[] campeonatos = { "TorneoWelrilor", "GiraAsiatica", "GiraEuropea", "GiraAmericana", "PrimerosPilotos", "TorneoMiniDrivers" };
-		m.JSONText = Array.ConvertAll(campeonatos, c => Datos("niveles/" + c));
-		m.JSONText_MB = Array.ConvertAll(campeonatos, c => Datos("niveles_MB/" + c));
+		m.JSONText = Array.ConvertAll(Campeonatos, c => Datos("niveles/" + c));
+		m.JSONText_MB = Array.ConvertAll(Campeonatos, c => Datos("niveles_MB/" + c));
 		m.cochesJSON = Datos("coches");
 		m.JSON_HotRace = Datos("hotrace");
 		m.JSON_HotRace_MB = Datos("hotrace_MB");
@@ -148,7 +148,7 @@ public static class EscenaEntrada
 	}
 
 	/// <summary>A TextAsset named after its data file (data/PATH.json).</summary>
-	static TextAsset Datos(string path)
+	public static TextAsset Datos(string path)
 	{
 		TextAsset t = new TextAsset(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data", path + ".json")));
 		t.name = Path.GetFileName(path);
