@@ -159,30 +159,34 @@ public static class EscenaCarrera
 	}
 
 	// The championship race on the loaded circuit: the level lists' entry whose circuit it is gives its championship,
-	// level, laps, weather and prizes (a circuit in no list keeps the last championship's)
+	// level, laps, weather and prizes (a circuit in no list races as the first championship's first level)
 	static void Campeonato()
 	{
+		int campeonato = 0, indice = 0;
 		for (int c = 1; c <= EscenaEntrada.Campeonatos.Length; c++)
 		{
-			JSONNode niveles = EscenasSeleccion.Niveles(c);
-			for (int i = 0; i < niveles.Count; i++)
+			JSONNode lista = EscenasSeleccion.Niveles(c);
+			for (int i = 0; i < lista.Count; i++)
 			{
-				JSONNode n = niveles[i];
-				if (n["circuito"].AsInt == GameManager.circuito)
+				if (campeonato == 0 && lista[i]["circuito"].AsInt == GameManager.circuito)
 				{
-					GameManager.campeonato = c;
-					GameManager.numCircuitosPorNivel = niveles.Count;
-					GameManager.nivel = n["nivel"].AsInt;
-					GameManager.vueltas = n["vueltas"].AsInt;
-					GameManager.lluvia = n["lluvia"].AsInt;
-					GameManager.noche = n["noche"].AsInt;
-					GameManager.premio1 = n["premio1"].AsInt;
-					GameManager.premio2 = n["premio2"].AsInt;
-					GameManager.premio3 = n["premio3"].AsInt;
-					return;
+					campeonato = c;
+					indice = i;
 				}
 			}
 		}
+		campeonato = Mathf.Max(campeonato, 1);
+		JSONNode niveles = EscenasSeleccion.Niveles(campeonato);
+		JSONNode n = niveles[indice];
+		GameManager.campeonato = campeonato;
+		GameManager.numCircuitosPorNivel = niveles.Count;
+		GameManager.nivel = n["nivel"].AsInt;
+		GameManager.vueltas = n["vueltas"].AsInt;
+		GameManager.lluvia = n["lluvia"].AsInt;
+		GameManager.noche = n["noche"].AsInt;
+		GameManager.premio1 = n["premio1"].AsInt;
+		GameManager.premio2 = n["premio2"].AsInt;
+		GameManager.premio3 = n["premio3"].AsInt;
 	}
 
 	// The car list, the menu's (MenuEntrada.CargarDatosCochesJSON) or, when the menu didn't run (the tutorial),
