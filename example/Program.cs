@@ -125,16 +125,16 @@ public static class Program
 			.Select(c => c.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
 			.Where(m => m != null && m.GetParameters().Length == 1)
 			.Select(m => m.GetParameters()[0].ParameterType).FirstOrDefault() ?? typeof(string);
-		go.SendMessage(method, Convert(arg, tipo));
+		go.SendMessage(method, Convert(arg, tipo, go));
 	}
 
-	static object Convert(string arg, Type tipo)
+	static object Convert(string arg, Type tipo, GameObject go)
 	{
 		if (arg.StartsWith("@"))
 		{
 			GameObject other = GameObject.Find(arg.Substring(1));
 			Collider col = other.GetComponent<Collider>();
-			return tipo == typeof(Collision) ? new Collision(col) : (object)col;
+			return tipo == typeof(Collision) ? new Collision(col, go) : (object)col;
 		}
 		if (tipo.IsEnum)
 			return Enum.Parse(tipo, arg);

@@ -75,13 +75,43 @@ public class CarTests
 	}
 
 	[Fact]
+	public void Choque_PorDetrasQuitaElAleronDelanteroYLaIAVaABoxes()
+	{
+		Carrera(false);
+		Object.FindObjectOfType<IRDSStatistics>().trackLength = 150f;
+		carComponent detras = GameObject.Find("IA_3(Clone)").GetComponent<carComponent>();
+		Quaternion trasero = detras.aleronTr.transform.localRotation;
+		// IA_3 runs into the back of IA_1, two grid slots ahead of it: the second hit counted takes its front wing
+		Program.Send("IA_3(Clone)", "OnCollisionEnter", "@IA_1(Clone)");
+		Juego.Frames(5);
+		Assert.True(detras.aleronFr.activeSelf);
+		Program.Send("IA_3(Clone)", "OnCollisionEnter", "@IA_1(Clone)");
+		Juego.Frames(5);
+		Assert.False(detras.aleronFr.activeSelf);
+		Assert.True(detras.aleronTr.activeSelf && detras.aleronTr.transform.localRotation == trasero);
+
+		// Sent to the pits, it takes the pit lane on crossing the line, is mended there, and drives out of it
+		Salida();
+		for (int i = 0; i < 1000 && !detras.reparaciones.activeSelf; i++)
+		{
+			Juego.Frames(1);
+		}
+		Assert.Equal(20f, detras.GetComponent<CarControl>().maxSpeed);
+		Juego.Frames(300);
+		Assert.True(detras.aleronFr.activeSelf);
+		Assert.False(detras.GetComponent<IRDSCarControllInput>().goPits);
+		Assert.True(detras.GetComponent<CarControl>().maxSpeed > 20f);
+		Assert.Equal("", Errores());
+	}
+
+	[Fact]
 	public void Respawn_EscudoYVueltaDelCocheParado()
 	{
 		carComponent yo = Carrera();
 		GameObject ia = GameObject.Find("IA_1(Clone)");
 		Salida();
 		// A racing car stopped on its side
-		ia.GetComponent<IRDSCarControllInput>().setBrakeInput(1f);
+		ia.GetComponent<IRDSCarControllInput>().setThrottleInput(0f);
 		ia.GetComponent<CarControl>().velocidad = 0f;
 		ia.transform.rotation = Quaternion.Euler(0f, 0f, 170f);
 		for (int i = 0; i < 300 && ia.layer != 8; i++)

@@ -177,8 +177,14 @@ public class PowerUpTests
 		Assert.Equal(1, StartGame.leeProgresoDelLogro(20));
 		Juego.Frames(800);
 		Assert.False(Activo(Yo + "/Efectos/electricidad"));
+		Assert.Equal("", Errores());
+	}
 
-		// The AI drops butter as soon as it holds it, and fires the rest at a car in its launcher's ray
+	[Fact]
+	public void IA_TiraMantequillaYDisparaAlCocheDeDelante()
+	{
+		Carrera();
+		// The AI drops butter as soon as it holds it, and fires the rest only at a car in its launcher's ray
 		ia.powUp = true;
 		ia.powUpindex = 2;
 		Juego.Frames(1);
@@ -188,11 +194,15 @@ public class PowerUpTests
 		ia.powUpindex = 0;
 		Juego.Frames(2);
 		Assert.True(ia.powUp);
-		yo.transform.position = ia.Lanzador.position + ia.Lanzador.forward * 5f;
+
+		// IA_4 has IA_2 ahead of it on the grid: the tyre it takes from a box goes forward at once
+		GameManager.debug_powerUp = 5;
+		Program.Send("IA_4(Clone)", "OnTriggerEnter", "@" + Caja);
 		Juego.Frames(1);
-		Assert.False(ia.powUp);
-		Assert.True(Activo(Ia + "/Efectos/turboPart"));
-		Assert.Equal(0, StartGame.leeProgresoDelLogro(19) + StartGame.leeProgresoDelLogro(21));
+		Assert.False(Coche(4).powUp);
+		Vector3 v = GameObject.Find("Neumatico(Clone)").rigidbody.velocity;
+		Assert.True(v.z > 40f && System.Math.Abs(v.x) < 1f, v.ToString());
+		Assert.Equal(0, StartGame.leeProgresoDelLogro(21) + StartGame.leeProgresoDelLogro(25));
 		Assert.Equal("", Errores());
 	}
 
@@ -308,6 +318,24 @@ public class PowerUpTests
 		Juego.Frames(300);
 		Assert.Equal(max, c.maxSpeed);
 		Assert.Null(GameObject.Find(Yo + "/PowerUp/Lanzador/Apisonadora(Clone)"));
+		Assert.Equal("", Errores());
+	}
+
+	[Fact]
+	public void IA_ChafadaSigueCorriendoDespues()
+	{
+		Carrera("06_Monaco_MD");
+		CarControl rival = Coche(2).GetComponent<CarControl>();
+		float antes = rival.velocidad;
+		Coge(7);
+		Program.Send(Yo + "/PowerUp/Lanzador/Apisonadora(Clone)", "OnTriggerEnter", "@IA_2(Clone)");
+		// Braked while squashed, it drives on once the brake is no longer ordered
+		Juego.Frames(60);
+		float chafada = rival.velocidad;
+		Assert.True(chafada < antes * 0.6f, chafada + " " + antes);
+		Juego.Frames(180);
+		Assert.Equal(0f, Coche(2).GetComponent<IRDSCarControllInput>().brakeInput);
+		Assert.True(rival.velocidad > chafada * 2f, rival.velocidad + " " + chafada);
 		Assert.Equal("", Errores());
 	}
 

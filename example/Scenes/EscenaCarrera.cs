@@ -412,8 +412,9 @@ public static class EscenaCarrera
 		car.reciboBoomerang = Clip("ReciboBoomerang");
 		car.entroEnPitLane = Clip("PitLane");
 
-		// Power-ups: the launcher, the effects on the car and the prefabs it throws
+		// Power-ups: the launcher (turned 90°: carComponent turns it by 270° more, to face forward), the effects on the car and the prefabs it throws
 		car.Lanzador = Nodo(coche, "PowerUp/Lanzador").transform;
+		car.Lanzador.localEulerAngles = new Vector3(0f, 90f, 0f);
 		car.aceiteInstancia = Nodo(coche, "PowerUp/Aceite").transform;
 		GameObject escudo = Nodo(coche, "PowerUp/Escudo");
 		escudo.AddComponent<shieldSpawn>();

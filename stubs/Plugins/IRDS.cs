@@ -12,6 +12,11 @@
 // - The player's car (GetCurrentCar) is the driver whose object is named IRDSLevelLoadVariables.selectedCar +
 //   "(Clone)". The game drives it (CarControl.motorInput); every other car is driven by its IRDSCarControllInput,
 //   which also sends the car "IAPowerUp" each frame of the race (the game's choice to fire a held power-up).
+//   Its throttle stays as set; a brake or hand brake set by the game holds for the next step only, and only slows
+//   the car (the AI never reverses).
+// - The pit lane is the first 100 of a lap. A computer-driven car sent there (SetGoPits) takes it the next time it
+//   crosses the line: the car gets OnTriggerEnter with the collider tagged "PitLine", and OnTriggerExit at the
+//   lane's end, when its pit stop is done.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -132,7 +137,9 @@ public class IRDSCarControllerAI : MonoBehaviour
 	int lap = 1;
 	float lapTime;
 	bool endRace;
+	bool inPitLane;
 	CarControl car;
+	const float PitLaneLength = 100f;
 
 	internal static IRDSCarControllerAI[] Drivers()
 	{
@@ -159,6 +166,10 @@ public class IRDSCarControllerAI : MonoBehaviour
 		}
 		lapTime += dt;
 		distance += GetCarSpeed() * dt;
+		if (inPitLane && distance - (lap - 1) * trackLength >= PitLaneLength)
+		{
+			PitLane(false);
+		}
 		int reached = (int)Math.Floor(distance / trackLength) + 1;
 		if (reached <= lap)
 		{
@@ -174,7 +185,24 @@ public class IRDSCarControllerAI : MonoBehaviour
 			return true;
 		}
 		lap = reached;
+		IRDSCarControllInput input = GetComponent<IRDSCarControllInput>();
+		if (input != null && input.goPits)
+		{
+			PitLane(true);
+		}
 		return false;
+	}
+
+	// Into or out of the pit lane (the scene's object tagged "PitLine"); leaving it ends the order to pit.
+	void PitLane(bool enter)
+	{
+		GameObject[] lane = GameObject.FindGameObjectsWithTag("PitLine");
+		if (lane.Length > 0)
+		{
+			inPitLane = enter;
+			SendMessage(enter ? "OnTriggerEnter" : "OnTriggerExit", lane[0].GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
+			GetComponent<IRDSCarControllInput>().goPits = enter;
+		}
 	}
 
 	CarControl Car()
@@ -286,7 +314,9 @@ public class IRDSCarControllInput : MonoBehaviour
 		{
 			return;
 		}
-		car.motorInput = IRDSStatistics.GetCanRace() ? Math.Max(-1f, Math.Min(1f, throttleInput - Math.Max(brakeInput, handBrakeInput))) : 0f;
+		car.motorInput = IRDSStatistics.GetCanRace() ? Math.Max(0f, Math.Min(1f, throttleInput - Math.Max(brakeInput, handBrakeInput))) : 0f;
+		brakeInput = 0f;
+		handBrakeInput = 0f;
 		if (IRDSStatistics.GetCanRace())
 		{
 			// The AI's turn to fire the power-up it holds: the game decides it (carComponent.IAPowerUp)

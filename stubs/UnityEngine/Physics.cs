@@ -49,9 +49,7 @@ namespace UnityEngine
 				{
 					if (!(c is BoxCollider box) || !box.enabled || c.destroyed) continue;
 					Vector3 center = go.transform.TransformPoint(box.center);
-					Vector3 s = Vector3.Scale(box.size, go.transform.lossyScale);
-					Vector3 half = new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)) * 0.5f;
-					if (Slab(origin - center, d, half, out float t, out Vector3 n) && t <= best)
+					if (Slab(origin - center, d, box.WorldHalf, out float t, out Vector3 n) && t <= best)
 					{
 						best = t;
 						found = true;
