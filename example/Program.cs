@@ -141,10 +141,10 @@ public static class Program
 		}
 		Type tipo = receptores.Where(m => m.GetParameters().Length == 1)
 			.Select(m => m.GetParameters()[0].ParameterType).FirstOrDefault() ?? typeof(string);
-		go.SendMessage(method, Convert(arg, tipo));
+		go.SendMessage(method, Convert(arg, tipo, go));
 	}
 
-	static object Convert(string arg, Type tipo)
+	static object Convert(string arg, Type tipo, GameObject go)
 	{
 		if (arg.StartsWith("@"))
 		{
@@ -155,7 +155,7 @@ public static class Program
 			if (tipo == typeof(GameObject))
 				return other;
 			Collider col = other.GetComponent<Collider>();
-			return tipo == typeof(Collision) ? new Collision(col) : (object)col;
+			return tipo == typeof(Collision) ? new Collision(col, go) : (object)col;
 		}
 		if (tipo.IsEnum)
 			return Enum.Parse(tipo, arg);
