@@ -201,7 +201,7 @@ public class StartTests
 
 		Assert.Equal(8, PlayerPrefs.GetInt("Version_niveles"));
 		Assert.Equal(gira, PlayerPrefs.GetString("VERSION_Niveles_JSON_GiraAmericana"));
-		Assert.Equal("[]\n", PlayerPrefs.GetString("VERSION_JSON_Skins"));
+		Assert.Equal(File.ReadAllText(Path.Combine(servidor, "skins.json")), PlayerPrefs.GetString("VERSION_JSON_Skins"));
 
 		Juego.Nuevo(servidor);
 		Environment.SetEnvironmentVariable("GAME_DATA_DIR", datos);
