@@ -19,11 +19,13 @@ public class CarMain : MonoBehaviour
 
 	private CarControl control;
 	private carComponent miCoche;
+	private IRDSCarControllInput ordenes;
 
 	void Start()
 	{
 		control = GetComponent<CarControl>();
 		miCoche = GetComponent<carComponent>();
+		ordenes = GetComponent<IRDSCarControllInput>();
 
 		// Son estáticos: no pasan de una carrera a otra
 		enCesped = false;
@@ -95,7 +97,6 @@ public class CarMain : MonoBehaviour
 		}
 		// Los frenos que el juego ordena al coche (fuera de pista, apisonadora, electricidad) lo frenan como a los
 		// de la IA: valen hasta que se leen, y se siguen ordenando mientras duran
-		IRDSCarControllInput ordenes = GetComponent<IRDSCarControllInput>();
 		if(ordenes != null)
 		{
 			float freno = Mathf.Max(ordenes.brakeInput, ordenes.handBrakeInput);

@@ -162,22 +162,24 @@ public static class EscenaCarrera
 	// level, laps, weather and prizes (a circuit in no list races as the first championship's first level)
 	static void Campeonato()
 	{
-		int campeonato = 0, indice = 0;
 		for (int c = 1; c <= EscenaEntrada.Campeonatos.Length; c++)
 		{
 			JSONNode lista = EscenasSeleccion.Niveles(c);
 			for (int i = 0; i < lista.Count; i++)
 			{
-				if (campeonato == 0 && lista[i]["circuito"].AsInt == GameManager.circuito)
+				if (lista[i]["circuito"].AsInt == GameManager.circuito)
 				{
-					campeonato = c;
-					indice = i;
+					Campeonato(c, lista, lista[i]);
+					return;
 				}
 			}
 		}
-		campeonato = Mathf.Max(campeonato, 1);
-		JSONNode niveles = EscenasSeleccion.Niveles(campeonato);
-		JSONNode n = niveles[indice];
+		JSONNode primera = EscenasSeleccion.Niveles(1);
+		Campeonato(1, primera, primera[0]);
+	}
+
+	static void Campeonato(int campeonato, JSONNode niveles, JSONNode n)
+	{
 		GameManager.campeonato = campeonato;
 		GameManager.numCircuitosPorNivel = niveles.Count;
 		GameManager.nivel = n["nivel"].AsInt;
