@@ -44,7 +44,7 @@ public static class Program
 		string[] p = line.Split(' ', 4, StringSplitOptions.RemoveEmptyEntries);
 		if (p.Length == 0)
 			return true;
-		// key and axis names may hold spaces ("joystick button 6", "Axis 3"): the name is the rest of the line, an axis's value its last word
+		// key, axis and send names may hold spaces ("joystick button 6", "Axis 3"): the name is the rest of the line, an axis's value its last word
 		string resto = line.Substring(p[0].Length).Trim();
 		int ultimo = resto.LastIndexOf(' ');
 		try
@@ -55,7 +55,12 @@ public static class Program
 					Frames(p.Length > 1 ? int.Parse(p[1]) : 1);
 					break;
 				case "send":
-					Send(p[1], p[2], p.Length > 3 ? p[3] : null);
+					// The path may hold spaces ("Main Camera"): the longest start of the line that names an active object; the method and its argument follow
+					string[] w = resto.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+					int n = w.Length - 1;
+					while (n > 1 && GameObject.Find(string.Join(" ", w, 0, n)) == null)
+						n--;
+					Send(string.Join(" ", w, 0, n), w[n], n + 1 < w.Length ? string.Join(" ", w, n + 1, w.Length - n - 1) : null);
 					break;
 				case "key":
 					Press(resto);
