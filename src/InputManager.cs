@@ -98,8 +98,7 @@ public class InputManager : MonoBehaviour {
 	
 	public static float PowerUp(){
 		
-		// Same button as Pausa, so one press fires both pause and power-up.
-		if(Input.GetKeyDown("joystick button 7")){
+		if(Input.GetKeyDown("joystick button 2")){
 			return 1;
 		}else{
 			return 0;

@@ -1042,7 +1042,7 @@ public class RaceManager : MonoBehaviour
 		} 
 		else 
 		{
-			CarMain.steering = Mathf.Lerp(CarMain.steering, 0, Time.time);
+			CarMain.steering = Mathf.Lerp(CarMain.steering, 0, Time.deltaTime);
 		}
 
 		if (GameManager.estoyPulsandoFreno) 
@@ -2542,7 +2542,9 @@ public class RaceManager : MonoBehaviour
 				LoadParameters.numStars, 
 				LoadParameters.record);
 			
-			GetSetPlayerPrefs.SetDatosPrincipales((GameManager.estrellas + ((NumStarsToSave(numStars)>0)?NumStarsToSave(numStars):0)), GameManager.patrocinios, gameManagerMonedasAux);
+			// Las estrellas nuevas que la animación no llegó a sumar
+			GameManager.estrellas = Mathf.Max(GameManager.estrellas, numActualStart + numStarsToSave);
+			GetSetPlayerPrefs.SetDatosPrincipales(GameManager.estrellas, GameManager.patrocinios, gameManagerMonedasAux);
 
 			GetSetPlayerPrefs.SetGenericPlayerPref("PosNavegadorTorneos", GameManager.nivel + 1);
 
@@ -3003,7 +3005,7 @@ public class RaceManager : MonoBehaviour
 		GetSetPlayerPrefs.SetCarrerasSinAcabar(0);
 		
 		// Lo hago solo en caso de que hayan patrocinios, sino me recargaria la escena de forma constante
-		if (GameManager.juegoConPatrocinio && GameManager.patrocinios < 10000000)
+		if (GameManager.juegoConPatrocinio && GameManager.patrocinios < 1000000)
 		{
 			// Desciendo el numero de reintentos
 			GameManager.Reintentos--;

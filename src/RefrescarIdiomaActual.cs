@@ -84,6 +84,7 @@ public class RefrescarIdiomaActual : MonoBehaviour {
         textIdioma.text = IdiomaManager.DameMiIdioma();
         
         retoDelDiaMenu_AND.GetComponent<Text>().text = IdiomaManager.IdiomaKey("Daily");
+        retoDelDiaMenu_IOS.GetComponent<Text>().text = IdiomaManager.IdiomaKey("Daily");
 
         retoDelDiaRDCanvas.GetComponent<Text>().text = IdiomaManager.IdiomaKey("Daily");
         siguienteRetoDelDiaRDCanvas.GetComponent<Text>().text = IdiomaManager.IdiomaKey("NextDaily");

@@ -1255,7 +1255,8 @@ public class StartGame : MonoBehaviour
 			          Versión 1.0.1
 			si descargo la version 1.0.0 y en el json pone 1.0.1 me aparece el anuncio de que esta disponible otra versión*/
 
-			if( float.Parse(actal_ver) > float.Parse(VERSION ))
+			float versionServidor;
+			if( float.TryParse(actal_ver, NumberStyles.Float, CultureInfo.InvariantCulture, out versionServidor) && versionServidor > float.Parse(VERSION, CultureInfo.InvariantCulture))
 			{
 				EstoyViendoUnaAlerta = true;
 				if (MiniBikers == false)
@@ -1335,6 +1336,7 @@ public class StartGame : MonoBehaviour
 		StartCoroutine(CargarJsonNivel_PrimerosPilotos());
 		StartCoroutine(CargarJsonNivel_TorneoIvanovich());
 		StartCoroutine(CargarJsonNivel_TorneoMiniDrivers());
+		StartCoroutine(CargarJsonNivel_Coches());
 		// The new version is stored as soon as the downloads start, not when they finish. A failed
 		// download is therefore not retried on the next launch for the same version.
 		PlayerPrefs.SetInt("Version_niveles",NewVersion);
@@ -1526,10 +1528,9 @@ public class StartGame : MonoBehaviour
 	
 	private void Update()
 	{
-		// Json_cargado turns true only after the seven download coroutines have set their flags,
-		// whether or not each one succeeded. Nca and Coc are not part of this check: their
-		// downloads are never started.
-		if (Gam == true && Gas == true && Geu == true && Ppi == true && Tiv == true && Tmi == true && Ski == true)
+		// Json_cargado turns true only after all eight download coroutines have set their flags,
+		// whether or not each one succeeded. Nca is not part of this check.
+		if (Gam == true && Gas == true && Geu == true && Ppi == true && Tiv == true && Tmi == true && Coc == true && Ski == true)
 		{
 			Json_cargado = true;
 		}

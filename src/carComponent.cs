@@ -1622,6 +1622,9 @@ public class carComponent : MonoBehaviour
 			if (ShieldCorutina != null) {
 				StopCoroutine (ShieldCorutina);
 			}
+			if (RespawnCorutina != null) {
+				StopCoroutine (RespawnCorutina);
+			}
 			if (index != 1) {
 				offShield ();
 			}
@@ -2470,7 +2473,7 @@ public class carComponent : MonoBehaviour
 		float angZ = 7 + (UnityEngine.Random.Range(0, 10) * UnityEngine.Random.Range(-1, 1));
 		float angX = 4 + (UnityEngine.Random.Range(0, 6) * UnityEngine.Random.Range(-1, 1));
 		float aux1 = angX;
-		float aux2 = aleronTr.transform.localRotation.y;
+		float aux2 = aleronTr.transform.localEulerAngles.y;
 		float aux3 = angZ;
 		aleronTr.transform.localRotation = Quaternion.Euler (new Vector3 (aux1, aux2, aux3));
 	}

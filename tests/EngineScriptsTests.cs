@@ -53,6 +53,12 @@ public class EngineScriptsTests
 		Engine.Frame(Dt);
 		Assert.Equal(0f, InputManager.Aceptar());
 		Assert.Equal(1f, InputManager.Gas());
+
+		// Pause and power-up each on its own button
+		Input.SetKey("joystick button 7", true);
+		Engine.Frame(Dt);
+		Assert.Equal(1f, InputManager.Pausa());
+		Assert.Equal(0f, InputManager.PowerUp());
 	}
 
 	[Fact]

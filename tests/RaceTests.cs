@@ -65,8 +65,15 @@ public class RaceTests
 	[Fact]
 	public void Salida_TapSemaforoYVerde()
 	{
-		Carrera(GameManager.Tipos_Carrera.Normal);
+		// Each car's speed stat a level above its power stat
+		Juego.Nuevo();
+		Juego.AlMenu();
+		GameManager.TodosCochesDeEsteBinario.ForEach(c => c.velocidad = c.potencia + 1);
+		Carga(Nivel, false);
 		Juego.Frames(2);
+		// An AI car's top speed (25 + 1.5 a level) comes from its speed stat, its power peak (4 + 0.5 a level) from its power
+		CarControl ia = Object.FindObjectOfType<IRDSStatistics>().GetAllDrivers().First(d => d != IRDSStatistics.GetCurrentCar()).GetComponent<CarControl>();
+		Assert.Equal((ia.motorPerformancePeak - 4f) / 0.5f + 1f, (ia.maxSpeed - 25f) / 1.5f, 3);
 		Assert.False(IRDSStatistics.GO);
 		Input.SetMouseButton(0, true);
 		Juego.Frames(1);
@@ -210,6 +217,16 @@ public class RaceTests
 		Assert.Equal("TORNEO", Application.loadedLevelName);
 		Assert.True(PlayerPrefs.GetInt("Monedas") >= 3000);
 		Assert.Equal("", Errores());
+	}
+
+	[Fact]
+	public void Fin_ContinuarAntesDeLasEstrellas_LasGuarda()
+	{
+		Carrera(GameManager.Tipos_Carrera.Normal, true);
+		Salida();
+		Meta();
+		RaceManager.RaceManagerScript.llamaA_FinCarrera();
+		Assert.Equal(3, PlayerPrefs.GetInt("Estrellas"));
 	}
 
 	[Fact]
