@@ -43,7 +43,7 @@ public class RotaBoomerang : MonoBehaviour {
         {
             if(StartGame.MiniBikers)
             {
-                GameObject plumasClone = (GameObject)Instantiate(plumas, transform.position, Quaternion.identity);
+                Instantiate(plumas, transform.position, Quaternion.identity);
             }
               
             Destroy (transform.root.gameObject);
@@ -66,7 +66,7 @@ public class RotaBoomerang : MonoBehaviour {
 				other.transform.GetComponent<carComponent> ().Tm_boom = 0;
                 if (StartGame.MiniBikers)
                 {
-                    GameObject plumasClone = (GameObject)Instantiate(plumas, transform.position, Quaternion.identity);
+                    Instantiate(plumas, transform.position, Quaternion.identity);
                 }
                     
 			}
@@ -81,7 +81,7 @@ public class RotaBoomerang : MonoBehaviour {
 					other.transform.GetComponent<carComponent> ().Tm_boom = 0;
                     if (StartGame.MiniBikers)
                     {
-                        GameObject plumasClone = (GameObject)Instantiate(plumas, transform.position, Quaternion.identity);
+                        Instantiate(plumas, transform.position, Quaternion.identity);
                     }
                         
                 }
@@ -135,7 +135,7 @@ public class RotaBoomerang : MonoBehaviour {
 	{
         if (StartGame.MiniBikers)
         {
-            GameObject plumasClone = (GameObject)Instantiate(plumas, transform.position, Quaternion.identity);
+            Instantiate(plumas, transform.position, Quaternion.identity);
         }
 
 	}

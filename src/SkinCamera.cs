@@ -52,7 +52,7 @@ public class SkinCamera : MonoBehaviour {
         // Clamps x to the range 0 to numeroSkinsDelCocheSeleccionado.
         if (transform.position.x < 0f)
         {
-            transform.position = new Vector3(0, transform.position.y, transform.position.z); ;
+            transform.position = new Vector3(0, transform.position.y, transform.position.z);
         }
 
         if (transform.position.x > GameManager.numeroSkinsDelCocheSeleccionado)

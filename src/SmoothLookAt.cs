@@ -56,7 +56,7 @@ public class SmoothLookAt : MonoBehaviour {
 			{				
 				// Aligns the local back axis with the target direction, so the forward translate
 				// below moves away from the target.
-				_myTransform.rotation = Quaternion.FromToRotation(-Vector3.forward, (new Vector3(target.position.x, target.position.y, target.position.z) - _myTransform.position).normalized);
+				_myTransform.rotation = Quaternion.FromToRotation(-Vector3.forward, (target.position - _myTransform.position).normalized);
 
                 float dist = Vector3.Distance(target.position, _myTransform.position);
 				transform.Translate(Vector3.forward * Time.deltaTime);

@@ -71,7 +71,7 @@ public class tire : MonoBehaviour {
 
 	public void tamanyo_Nivel(float tamanyo){
 		// Adds tamanyo to every axis, so repeated calls add up.
-		gameObject.transform.localScale+=new Vector3(1*tamanyo,1*tamanyo,1*tamanyo);
+		gameObject.transform.localScale+=new Vector3(tamanyo,tamanyo,tamanyo);
 	}
 	
 	public void rebotes_Nivel(int bounces){
@@ -81,7 +81,7 @@ public class tire : MonoBehaviour {
 	public void heSidoLanzadoPor(string lanzador){
 		// Remembers the thrower only when it is the current car, so only the player's own tyres
 		// count.
-		if(lanzador==((GameObject)IRDSStatistics.GetCurrentCar().gameObject).name){
+		if(lanzador==IRDSStatistics.GetCurrentCar().gameObject.name){
 			lanzadoPor=lanzador;
 		}
 	}

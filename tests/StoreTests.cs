@@ -3,7 +3,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// The store (issue 5): InAppManager and the coin and sponsor canvases of the menu scene, on the
+// The store: InAppManager and the coin and sponsor canvases of the menu scene, on the
 // billing stand-in (bikes edition, the default: md ids are mapped to mb ids).
 public class StoreTests
 {
