@@ -623,7 +623,7 @@ public class carComponent : MonoBehaviour
 				}
 			}
 
-			velocitat = (float)controlAI.GetCarSpeed();
+			velocitat = controlAI.GetCarSpeed();
 			revolutions = controlAI.GetComponent<CarSound>().engineRPM;
 
 			//Avisamos al player que debe arreglar su coche
@@ -1999,9 +1999,9 @@ public class carComponent : MonoBehaviour
 		{
 			// The launch speed adds the car's own speed. Worked example: level 1 on cars, moving
 			// at 30, gives 15 + 30 + 10 = 55. Both branches compute the same value.
-			bom.GetComponent<Boomerang>().vel_pos = BooVel + (float) gameObject.rigidbody.velocity.magnitude + 10;
+			bom.GetComponent<Boomerang>().vel_pos = BooVel + gameObject.rigidbody.velocity.magnitude + 10;
 		}else{
-			bom.GetComponent<Boomerang>().vel_pos = BooVel + (float) gameObject.rigidbody.velocity.magnitude + 10;
+			bom.GetComponent<Boomerang>().vel_pos = BooVel + gameObject.rigidbody.velocity.magnitude + 10;
 		}
 		bom.GetComponent<Boomerang>().vel_rot = BooRot;
 		PowerUp_Activado = false;
