@@ -2472,10 +2472,7 @@ public class carComponent : MonoBehaviour
 		//Rotamos aleron trasero - X 4 a 10 - Z 7 a 16
 		float angZ = 7 + (UnityEngine.Random.Range(0, 10) * UnityEngine.Random.Range(-1, 1));
 		float angX = 4 + (UnityEngine.Random.Range(0, 6) * UnityEngine.Random.Range(-1, 1));
-		float aux1 = angX;
-		float aux2 = aleronTr.transform.localEulerAngles.y;
-		float aux3 = angZ;
-		aleronTr.transform.localRotation = Quaternion.Euler (new Vector3 (aux1, aux2, aux3));
+		aleronTr.transform.localRotation = Quaternion.Euler (new Vector3 (angX, aleronTr.transform.localEulerAngles.y, angZ));
 	}
 
 	private IEnumerator timerAleronFR()
