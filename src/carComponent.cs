@@ -2090,7 +2090,7 @@ public class carComponent : MonoBehaviour
 		}
 		PararTodosLosPowersUps();
 		motoResInstanciada = true;
-		GameObject aux = null;
+		GameObject motoRes = null;
 
 		control.motorPerformancePeak = 0;
 
@@ -2116,31 +2116,31 @@ public class carComponent : MonoBehaviour
 
 		blobCoche.SetActive(false);
 
-			aux = (GameObject)Instantiate(motoRespawn, CosMoto.transform.position, CosMoto.transform.rotation);
+			motoRes = (GameObject)Instantiate(motoRespawn, CosMoto.transform.position, CosMoto.transform.rotation);
 		// The ragdoll pelvis is thrown at twice the pre-impact velocity. Worked example: a bike at
 		// 10 units/s gives a pelvis speed of 20.
-		aux.transform.Find("MINIBIKER_RAGDOLL/+Pelvis").rigidbody.velocity = velocidad*2;
-		aux.rigidbody.velocity = velocidad;
-		aux.rigidbody.AddTorque(transform.right * 200);
+		motoRes.transform.Find("MINIBIKER_RAGDOLL/+Pelvis").rigidbody.velocity = velocidad*2;
+		motoRes.rigidbody.velocity = velocidad;
+		motoRes.rigidbody.AddTorque(transform.right * 200);
 
-		aux.renderer.materials[0].mainTexture = CosMoto.renderer.materials[0].mainTexture; //Nos llevamos la textura de main CosMoto hacia la motoRes
-		aux.renderer.materials[1].mainTexture = CosMoto.renderer.materials[1].mainTexture; //Nos llevamos la textura de main CosMoto hacia la motoRes
-		aux.renderer.materials[2].mainTexture = CosMoto.renderer.materials[2].mainTexture; //Nos llevamos la textura de main CosMoto hacia la motoRes
+		motoRes.renderer.materials[0].mainTexture = CosMoto.renderer.materials[0].mainTexture; //Nos llevamos la textura de main CosMoto hacia la motoRes
+		motoRes.renderer.materials[1].mainTexture = CosMoto.renderer.materials[1].mainTexture; //Nos llevamos la textura de main CosMoto hacia la motoRes
+		motoRes.renderer.materials[2].mainTexture = CosMoto.renderer.materials[2].mainTexture; //Nos llevamos la textura de main CosMoto hacia la motoRes
 		// Only one of the two rider models is kept: the swimmer in water, the ragdoll on land. The
 		// swimmer is unparented so it survives independently.
 		if (estoyEnAgua) {
-			Destroy(aux.transform.Find("MINIBIKER_RAGDOLL").gameObject);
-			aux.transform.Find("MINIBIKER_SWIM/SWIM/Pilot").renderer.materials[0].mainTexture = PilotoMoto.renderer.materials[0].mainTexture; //Nos llevamos la textura de main PilotoMoto hacia la motoRes
-			aux.transform.Find("MINIBIKER_SWIM/SWIM/Pilot").renderer.materials[1].mainTexture = PilotoMoto.renderer.materials[1].mainTexture; //Nos llevamos la textura de main PilotoMoto hacia la motoRes
-			aux.transform.Find("MINIBIKER_SWIM").rigidbody.velocity = velocidad;
-			aux.transform.Find("MINIBIKER_SWIM").parent = null;
+			Destroy(motoRes.transform.Find("MINIBIKER_RAGDOLL").gameObject);
+			motoRes.transform.Find("MINIBIKER_SWIM/SWIM/Pilot").renderer.materials[0].mainTexture = PilotoMoto.renderer.materials[0].mainTexture; //Nos llevamos la textura de main PilotoMoto hacia la motoRes
+			motoRes.transform.Find("MINIBIKER_SWIM/SWIM/Pilot").renderer.materials[1].mainTexture = PilotoMoto.renderer.materials[1].mainTexture; //Nos llevamos la textura de main PilotoMoto hacia la motoRes
+			motoRes.transform.Find("MINIBIKER_SWIM").rigidbody.velocity = velocidad;
+			motoRes.transform.Find("MINIBIKER_SWIM").parent = null;
 		} else {
-			Destroy(aux.transform.Find("MINIBIKER_SWIM").gameObject);
-			aux.transform.Find("MINIBIKER_RAGDOLL/Pilot").renderer.materials[0].mainTexture = PilotoMoto.renderer.materials[1].mainTexture; //Nos llevamos la textura de main PilotoMoto hacia la motoRes
-			aux.transform.Find("MINIBIKER_RAGDOLL/Pilot").renderer.materials[1].mainTexture = PilotoMoto.renderer.materials[0].mainTexture; //Nos llevamos la textura de main PilotoMoto hacia la motoRes
-			aux.transform.Find("MINIBIKER_RAGDOLL/+Pelvis/+Spine1/+Spine2/+Ribcage/+Neck/+Head/CABEZA").renderer.material.mainTexture = PilotoMoto.renderer.materials[0].mainTexture; //Nos llevamos la textura de main PilotoMoto hacia la motoRes
+			Destroy(motoRes.transform.Find("MINIBIKER_SWIM").gameObject);
+			motoRes.transform.Find("MINIBIKER_RAGDOLL/Pilot").renderer.materials[0].mainTexture = PilotoMoto.renderer.materials[1].mainTexture; //Nos llevamos la textura de main PilotoMoto hacia la motoRes
+			motoRes.transform.Find("MINIBIKER_RAGDOLL/Pilot").renderer.materials[1].mainTexture = PilotoMoto.renderer.materials[0].mainTexture; //Nos llevamos la textura de main PilotoMoto hacia la motoRes
+			motoRes.transform.Find("MINIBIKER_RAGDOLL/+Pelvis/+Spine1/+Spine2/+Ribcage/+Neck/+Head/CABEZA").renderer.material.mainTexture = PilotoMoto.renderer.materials[0].mainTexture; //Nos llevamos la textura de main PilotoMoto hacia la motoRes
 		}
-		Destroy (aux, 3);
+		Destroy (motoRes, 3);
 
 		// For the player, a temporary look-at camera follows the ragdoll for the same 3 seconds,
 		// while the normal cameras are off.
@@ -2151,7 +2151,7 @@ public class carComponent : MonoBehaviour
 			cam.transform.position = DameInfoDeLaCamaraActiva().position;
 			cam.transform.rotation = DameInfoDeLaCamaraActiva().rotation;
 
-			cam.GetComponent<SmoothLookAt>().target = aux.transform;
+			cam.GetComponent<SmoothLookAt>().target = motoRes.transform;
 
 			Destroy(cam, 3);
 			AccionCamaras (false);
