@@ -1443,13 +1443,13 @@ public class carComponent : MonoBehaviour
 				buenosrng = 15;
 			}
 		 
-			int index2 = UnityEngine.Random.Range(0,100);
-			if(index2 <= extremosrng)
+			int tirada = UnityEngine.Random.Range(0,100);
+			if(tirada <= extremosrng)
 			{
 				int malos_index = UnityEngine.Random.Range(0,PwMalos1.Count);
 				powerup = PwMalos1[malos_index];
 			}
-			else if(index2 <= regularrng + extremosrng)
+			else if(tirada <= regularrng + extremosrng)
 			{
 				int regular_index = UnityEngine.Random.Range(0,PwRegulares1.Count);
 				powerup = PwRegulares1[regular_index];
@@ -1486,13 +1486,13 @@ public class carComponent : MonoBehaviour
 				buenosrng = 60;
 			}
 
-			int index2 = UnityEngine.Random.Range(0,100);
-			if(index2 <= extremosrng)
+			int tirada = UnityEngine.Random.Range(0,100);
+			if(tirada <= extremosrng)
 			{
 				int malos_index = UnityEngine.Random.Range(0,PwMalos.Count);
 				powerup = PwMalos[malos_index];
 			}
-			else if(index2 <= regularrng + extremosrng)
+			else if(tirada <= regularrng + extremosrng)
 			{
 				int regular_index = UnityEngine.Random.Range(0,PwRegulares.Count);
 				powerup = PwRegulares[regular_index];
