@@ -2276,8 +2276,8 @@ public class carComponent : MonoBehaviour
 				
 				if (other.gameObject.layer == 31 || other.gameObject.layer == 11 || other.gameObject.layer == 17) {
 					ContactPoint contact = other.contacts [0];
-					Vector3 menta = other.transform.InverseTransformPoint (contact.point);
-						if (menta.x < 0 && menta.z < 0) {
+					Vector3 puntoLocal = other.transform.InverseTransformPoint (contact.point);
+						if (puntoLocal.x < 0 && puntoLocal.z < 0) {
 						StartCoroutine(desviate(false, false));
 						if (!StartGame.MiniBikers) {
 							if (aleronFr.gameObject.layer != 8 && !irrompible) {
@@ -2286,7 +2286,7 @@ public class carComponent : MonoBehaviour
 							}
 						}
 
-					} else if (menta.x > 0 && menta.z < 0) {
+					} else if (puntoLocal.x > 0 && puntoLocal.z < 0) {
 						StartCoroutine(desviate(true, false));
 						if (!StartGame.MiniBikers) {
 							if (aleronFr.gameObject.layer != 8 && !irrompible) {
@@ -2294,7 +2294,7 @@ public class carComponent : MonoBehaviour
 								hitsFr++;
 							}
 						}
-					} else if (menta.x < 0 && menta.z > 0) {
+					} else if (puntoLocal.x < 0 && puntoLocal.z > 0) {
 						StartCoroutine(desviate(false, true));
 						if (!StartGame.MiniBikers) {
 							if (aleronTr.gameObject.layer != 8 && !irrompible) {
@@ -2302,7 +2302,7 @@ public class carComponent : MonoBehaviour
 								hitsTr++;
 							}
 						}
-					} else if (menta.x > 0 && menta.z > 0) {
+					} else if (puntoLocal.x > 0 && puntoLocal.z > 0) {
 						StartCoroutine(desviate(true, true));
 						if (!StartGame.MiniBikers) {
 							if (aleronTr.gameObject.layer != 8 && !irrompible) {
@@ -2317,29 +2317,29 @@ public class carComponent : MonoBehaviour
 			{
 				if (other.gameObject.layer == 31 || other.gameObject.layer == 11 || other.gameObject.layer == 17) {
 					ContactPoint contact = other.contacts [0];
-					Vector3 menta = other.transform.InverseTransformPoint (contact.point);
-					if (menta.x < 0 && menta.z < 0) {
+					Vector3 puntoLocal = other.transform.InverseTransformPoint (contact.point);
+					if (puntoLocal.x < 0 && puntoLocal.z < 0) {
 						if (!StartGame.MiniBikers) {
 							if (aleronFr.gameObject.layer != 8 && !irrompible) {
 								StartCoroutine (OnImpulseFr ());
 								hitsFr++;
 							}
 						}
-					} else if (menta.x > 0 && menta.z < 0) {
+					} else if (puntoLocal.x > 0 && puntoLocal.z < 0) {
 						if (!StartGame.MiniBikers) {
 							if (aleronFr.gameObject.layer != 8 && !irrompible) {
 								StartCoroutine (OnImpulseFr ());
 								hitsFr++;
 							}
 						}
-					} else if (menta.x < 0 && menta.z > 0) {
+					} else if (puntoLocal.x < 0 && puntoLocal.z > 0) {
 						if (!StartGame.MiniBikers) {
 							if (aleronTr.gameObject.layer != 8 && !irrompible) {
 								StartCoroutine (OnImpulseTr ());
 								hitsTr++;
 							}
 						}
-					} else if (menta.x > 0 && menta.z > 0) {
+					} else if (puntoLocal.x > 0 && puntoLocal.z > 0) {
 						if (!StartGame.MiniBikers) {
 							if (aleronTr.gameObject.layer != 8 && !irrompible) {
 								StartCoroutine (OnImpulseTr ());
@@ -2355,29 +2355,29 @@ public class carComponent : MonoBehaviour
 			if(other.gameObject.tag == "scenario")
 			{
 				ContactPoint contact = other.contacts [0];
-				Vector3 menta = gameObject.transform.InverseTransformPoint (contact.point);
-				if (menta.x < 0 && menta.z < 0) {
+				Vector3 puntoLocal = gameObject.transform.InverseTransformPoint (contact.point);
+				if (puntoLocal.x < 0 && puntoLocal.z < 0) {
 					if (!StartGame.MiniBikers) {
 						if (aleronTr.gameObject.layer != 8 && !irrompible) {
 							StartCoroutine (OnImpulseTr ());
 							hitsTr++;
 						}
 					}
-				} else if (menta.x > 0 && menta.z < 0) {
+				} else if (puntoLocal.x > 0 && puntoLocal.z < 0) {
 					if (!StartGame.MiniBikers) {
 						if (aleronTr.gameObject.layer != 8 && !irrompible) {
 							StartCoroutine (OnImpulseTr ());
 							hitsTr++;
 						}
 					}
-				} else if (menta.x < 0 && menta.z > 0) {
+				} else if (puntoLocal.x < 0 && puntoLocal.z > 0) {
 					if (!StartGame.MiniBikers) {
 						if (aleronFr.gameObject.layer != 8 && !irrompible) {
 							StartCoroutine (OnImpulseFr ());
 							hitsFr++;
 						}
 					}
-				} else if (menta.x > 0 && menta.z > 0) {
+				} else if (puntoLocal.x > 0 && puntoLocal.z > 0) {
 					if (!StartGame.MiniBikers) {
 						if (aleronFr.gameObject.layer != 8 && !irrompible) {
 							StartCoroutine (OnImpulseFr ());
@@ -2506,13 +2506,13 @@ public class carComponent : MonoBehaviour
 		   && other.contacts.Length > 0
 		   && gameObject.name != IRDSStatistics.GetCurrentCar().GetCarName() + "(Clone)"
 		   && other.gameObject.layer == 31){
-			ContactPoint contact1 = other.contacts[0];
-			Vector3 menta = other.transform.InverseTransformPoint(contact1.point);
-				if(menta.x < 0  && menta.z  < 0)
+			ContactPoint contact = other.contacts[0];
+			Vector3 puntoLocal = other.transform.InverseTransformPoint(contact.point);
+				if(puntoLocal.x < 0  && puntoLocal.z  < 0)
 				{
 					controlInpEddys.estoyDesviandome = true;
 					control.steerInput = -0.1f;
-				}else if(menta.x > 0 && menta.z < 0)
+				}else if(puntoLocal.x > 0 && puntoLocal.z < 0)
 				{
 					controlInpEddys.estoyDesviandome = true;
 					control.steerInput = 0.1f;
