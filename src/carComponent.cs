@@ -623,7 +623,7 @@ public class carComponent : MonoBehaviour
 				}
 			}
 
-			velocitat = (float)controlAI.GetCarSpeed();
+			velocitat = controlAI.GetCarSpeed();
 			revolutions = controlAI.GetComponent<CarSound>().engineRPM;
 
 			//Avisamos al player que debe arreglar su coche
@@ -1443,13 +1443,13 @@ public class carComponent : MonoBehaviour
 				buenosrng = 15;
 			}
 		 
-			int index2 = UnityEngine.Random.Range(0,100);
-			if(index2 <= extremosrng)
+			int tirada = UnityEngine.Random.Range(0,100);
+			if(tirada <= extremosrng)
 			{
 				int malos_index = UnityEngine.Random.Range(0,PwMalos1.Count);
 				powerup = PwMalos1[malos_index];
 			}
-			else if(index2 <= regularrng + extremosrng)
+			else if(tirada <= regularrng + extremosrng)
 			{
 				int regular_index = UnityEngine.Random.Range(0,PwRegulares1.Count);
 				powerup = PwRegulares1[regular_index];
@@ -1486,13 +1486,13 @@ public class carComponent : MonoBehaviour
 				buenosrng = 60;
 			}
 
-			int index2 = UnityEngine.Random.Range(0,100);
-			if(index2 <= extremosrng)
+			int tirada = UnityEngine.Random.Range(0,100);
+			if(tirada <= extremosrng)
 			{
 				int malos_index = UnityEngine.Random.Range(0,PwMalos.Count);
 				powerup = PwMalos[malos_index];
 			}
-			else if(index2 <= regularrng + extremosrng)
+			else if(tirada <= regularrng + extremosrng)
 			{
 				int regular_index = UnityEngine.Random.Range(0,PwRegulares.Count);
 				powerup = PwRegulares[regular_index];
@@ -1999,9 +1999,9 @@ public class carComponent : MonoBehaviour
 		{
 			// The launch speed adds the car's own speed. Worked example: level 1 on cars, moving
 			// at 30, gives 15 + 30 + 10 = 55. Both branches compute the same value.
-			bom.GetComponent<Boomerang>().vel_pos = BooVel + (float) gameObject.rigidbody.velocity.magnitude + 10;
+			bom.GetComponent<Boomerang>().vel_pos = BooVel + gameObject.rigidbody.velocity.magnitude + 10;
 		}else{
-			bom.GetComponent<Boomerang>().vel_pos = BooVel + (float) gameObject.rigidbody.velocity.magnitude + 10;
+			bom.GetComponent<Boomerang>().vel_pos = BooVel + gameObject.rigidbody.velocity.magnitude + 10;
 		}
 		bom.GetComponent<Boomerang>().vel_rot = BooRot;
 		PowerUp_Activado = false;
@@ -2090,7 +2090,7 @@ public class carComponent : MonoBehaviour
 		}
 		PararTodosLosPowersUps();
 		motoResInstanciada = true;
-		GameObject aux = null;
+		GameObject motoRes = null;
 
 		control.motorPerformancePeak = 0;
 
@@ -2116,31 +2116,31 @@ public class carComponent : MonoBehaviour
 
 		blobCoche.SetActive(false);
 
-			aux = (GameObject)Instantiate(motoRespawn, CosMoto.transform.position, CosMoto.transform.rotation);
+			motoRes = (GameObject)Instantiate(motoRespawn, CosMoto.transform.position, CosMoto.transform.rotation);
 		// The ragdoll pelvis is thrown at twice the pre-impact velocity. Worked example: a bike at
 		// 10 units/s gives a pelvis speed of 20.
-		aux.transform.Find("MINIBIKER_RAGDOLL/+Pelvis").rigidbody.velocity = velocidad*2;
-		aux.rigidbody.velocity = velocidad;
-		aux.rigidbody.AddTorque(transform.right * 200);
+		motoRes.transform.Find("MINIBIKER_RAGDOLL/+Pelvis").rigidbody.velocity = velocidad*2;
+		motoRes.rigidbody.velocity = velocidad;
+		motoRes.rigidbody.AddTorque(transform.right * 200);
 
-		aux.renderer.materials[0].mainTexture = CosMoto.renderer.materials[0].mainTexture; //Nos llevamos la textura de main CosMoto hacia la motoRes
-		aux.renderer.materials[1].mainTexture = CosMoto.renderer.materials[1].mainTexture; //Nos llevamos la textura de main CosMoto hacia la motoRes
-		aux.renderer.materials[2].mainTexture = CosMoto.renderer.materials[2].mainTexture; //Nos llevamos la textura de main CosMoto hacia la motoRes
+		motoRes.renderer.materials[0].mainTexture = CosMoto.renderer.materials[0].mainTexture; //Nos llevamos la textura de main CosMoto hacia la motoRes
+		motoRes.renderer.materials[1].mainTexture = CosMoto.renderer.materials[1].mainTexture; //Nos llevamos la textura de main CosMoto hacia la motoRes
+		motoRes.renderer.materials[2].mainTexture = CosMoto.renderer.materials[2].mainTexture; //Nos llevamos la textura de main CosMoto hacia la motoRes
 		// Only one of the two rider models is kept: the swimmer in water, the ragdoll on land. The
 		// swimmer is unparented so it survives independently.
 		if (estoyEnAgua) {
-			Destroy(aux.transform.Find("MINIBIKER_RAGDOLL").gameObject);
-			aux.transform.Find("MINIBIKER_SWIM/SWIM/Pilot").renderer.materials[0].mainTexture = PilotoMoto.renderer.materials[0].mainTexture; //Nos llevamos la textura de main PilotoMoto hacia la motoRes
-			aux.transform.Find("MINIBIKER_SWIM/SWIM/Pilot").renderer.materials[1].mainTexture = PilotoMoto.renderer.materials[1].mainTexture; //Nos llevamos la textura de main PilotoMoto hacia la motoRes
-			aux.transform.Find("MINIBIKER_SWIM").rigidbody.velocity = velocidad;
-			aux.transform.Find("MINIBIKER_SWIM").parent = null;
+			Destroy(motoRes.transform.Find("MINIBIKER_RAGDOLL").gameObject);
+			motoRes.transform.Find("MINIBIKER_SWIM/SWIM/Pilot").renderer.materials[0].mainTexture = PilotoMoto.renderer.materials[0].mainTexture; //Nos llevamos la textura de main PilotoMoto hacia la motoRes
+			motoRes.transform.Find("MINIBIKER_SWIM/SWIM/Pilot").renderer.materials[1].mainTexture = PilotoMoto.renderer.materials[1].mainTexture; //Nos llevamos la textura de main PilotoMoto hacia la motoRes
+			motoRes.transform.Find("MINIBIKER_SWIM").rigidbody.velocity = velocidad;
+			motoRes.transform.Find("MINIBIKER_SWIM").parent = null;
 		} else {
-			Destroy(aux.transform.Find("MINIBIKER_SWIM").gameObject);
-			aux.transform.Find("MINIBIKER_RAGDOLL/Pilot").renderer.materials[0].mainTexture = PilotoMoto.renderer.materials[1].mainTexture; //Nos llevamos la textura de main PilotoMoto hacia la motoRes
-			aux.transform.Find("MINIBIKER_RAGDOLL/Pilot").renderer.materials[1].mainTexture = PilotoMoto.renderer.materials[0].mainTexture; //Nos llevamos la textura de main PilotoMoto hacia la motoRes
-			aux.transform.Find("MINIBIKER_RAGDOLL/+Pelvis/+Spine1/+Spine2/+Ribcage/+Neck/+Head/CABEZA").renderer.material.mainTexture = PilotoMoto.renderer.materials[0].mainTexture; //Nos llevamos la textura de main PilotoMoto hacia la motoRes
+			Destroy(motoRes.transform.Find("MINIBIKER_SWIM").gameObject);
+			motoRes.transform.Find("MINIBIKER_RAGDOLL/Pilot").renderer.materials[0].mainTexture = PilotoMoto.renderer.materials[1].mainTexture; //Nos llevamos la textura de main PilotoMoto hacia la motoRes
+			motoRes.transform.Find("MINIBIKER_RAGDOLL/Pilot").renderer.materials[1].mainTexture = PilotoMoto.renderer.materials[0].mainTexture; //Nos llevamos la textura de main PilotoMoto hacia la motoRes
+			motoRes.transform.Find("MINIBIKER_RAGDOLL/+Pelvis/+Spine1/+Spine2/+Ribcage/+Neck/+Head/CABEZA").renderer.material.mainTexture = PilotoMoto.renderer.materials[0].mainTexture; //Nos llevamos la textura de main PilotoMoto hacia la motoRes
 		}
-		Destroy (aux, 3);
+		Destroy (motoRes, 3);
 
 		// For the player, a temporary look-at camera follows the ragdoll for the same 3 seconds,
 		// while the normal cameras are off.
@@ -2151,7 +2151,7 @@ public class carComponent : MonoBehaviour
 			cam.transform.position = DameInfoDeLaCamaraActiva().position;
 			cam.transform.rotation = DameInfoDeLaCamaraActiva().rotation;
 
-			cam.GetComponent<SmoothLookAt>().target = aux.transform;
+			cam.GetComponent<SmoothLookAt>().target = motoRes.transform;
 
 			Destroy(cam, 3);
 			AccionCamaras (false);
@@ -2276,8 +2276,8 @@ public class carComponent : MonoBehaviour
 				
 				if (other.gameObject.layer == 31 || other.gameObject.layer == 11 || other.gameObject.layer == 17) {
 					ContactPoint contact = other.contacts [0];
-					Vector3 menta = other.transform.InverseTransformPoint (contact.point);
-						if (menta.x < 0 && menta.z < 0) {
+					Vector3 puntoLocal = other.transform.InverseTransformPoint (contact.point);
+						if (puntoLocal.x < 0 && puntoLocal.z < 0) {
 						StartCoroutine(desviate(false, false));
 						if (!StartGame.MiniBikers) {
 							if (aleronFr.gameObject.layer != 8 && !irrompible) {
@@ -2286,7 +2286,7 @@ public class carComponent : MonoBehaviour
 							}
 						}
 
-					} else if (menta.x > 0 && menta.z < 0) {
+					} else if (puntoLocal.x > 0 && puntoLocal.z < 0) {
 						StartCoroutine(desviate(true, false));
 						if (!StartGame.MiniBikers) {
 							if (aleronFr.gameObject.layer != 8 && !irrompible) {
@@ -2294,7 +2294,7 @@ public class carComponent : MonoBehaviour
 								hitsFr++;
 							}
 						}
-					} else if (menta.x < 0 && menta.z > 0) {
+					} else if (puntoLocal.x < 0 && puntoLocal.z > 0) {
 						StartCoroutine(desviate(false, true));
 						if (!StartGame.MiniBikers) {
 							if (aleronTr.gameObject.layer != 8 && !irrompible) {
@@ -2302,7 +2302,7 @@ public class carComponent : MonoBehaviour
 								hitsTr++;
 							}
 						}
-					} else if (menta.x > 0 && menta.z > 0) {
+					} else if (puntoLocal.x > 0 && puntoLocal.z > 0) {
 						StartCoroutine(desviate(true, true));
 						if (!StartGame.MiniBikers) {
 							if (aleronTr.gameObject.layer != 8 && !irrompible) {
@@ -2317,29 +2317,29 @@ public class carComponent : MonoBehaviour
 			{
 				if (other.gameObject.layer == 31 || other.gameObject.layer == 11 || other.gameObject.layer == 17) {
 					ContactPoint contact = other.contacts [0];
-					Vector3 menta = other.transform.InverseTransformPoint (contact.point);
-					if (menta.x < 0 && menta.z < 0) {
+					Vector3 puntoLocal = other.transform.InverseTransformPoint (contact.point);
+					if (puntoLocal.x < 0 && puntoLocal.z < 0) {
 						if (!StartGame.MiniBikers) {
 							if (aleronFr.gameObject.layer != 8 && !irrompible) {
 								StartCoroutine (OnImpulseFr ());
 								hitsFr++;
 							}
 						}
-					} else if (menta.x > 0 && menta.z < 0) {
+					} else if (puntoLocal.x > 0 && puntoLocal.z < 0) {
 						if (!StartGame.MiniBikers) {
 							if (aleronFr.gameObject.layer != 8 && !irrompible) {
 								StartCoroutine (OnImpulseFr ());
 								hitsFr++;
 							}
 						}
-					} else if (menta.x < 0 && menta.z > 0) {
+					} else if (puntoLocal.x < 0 && puntoLocal.z > 0) {
 						if (!StartGame.MiniBikers) {
 							if (aleronTr.gameObject.layer != 8 && !irrompible) {
 								StartCoroutine (OnImpulseTr ());
 								hitsTr++;
 							}
 						}
-					} else if (menta.x > 0 && menta.z > 0) {
+					} else if (puntoLocal.x > 0 && puntoLocal.z > 0) {
 						if (!StartGame.MiniBikers) {
 							if (aleronTr.gameObject.layer != 8 && !irrompible) {
 								StartCoroutine (OnImpulseTr ());
@@ -2355,29 +2355,29 @@ public class carComponent : MonoBehaviour
 			if(other.gameObject.tag == "scenario")
 			{
 				ContactPoint contact = other.contacts [0];
-				Vector3 menta = gameObject.transform.InverseTransformPoint (contact.point);
-				if (menta.x < 0 && menta.z < 0) {
+				Vector3 puntoLocal = gameObject.transform.InverseTransformPoint (contact.point);
+				if (puntoLocal.x < 0 && puntoLocal.z < 0) {
 					if (!StartGame.MiniBikers) {
 						if (aleronTr.gameObject.layer != 8 && !irrompible) {
 							StartCoroutine (OnImpulseTr ());
 							hitsTr++;
 						}
 					}
-				} else if (menta.x > 0 && menta.z < 0) {
+				} else if (puntoLocal.x > 0 && puntoLocal.z < 0) {
 					if (!StartGame.MiniBikers) {
 						if (aleronTr.gameObject.layer != 8 && !irrompible) {
 							StartCoroutine (OnImpulseTr ());
 							hitsTr++;
 						}
 					}
-				} else if (menta.x < 0 && menta.z > 0) {
+				} else if (puntoLocal.x < 0 && puntoLocal.z > 0) {
 					if (!StartGame.MiniBikers) {
 						if (aleronFr.gameObject.layer != 8 && !irrompible) {
 							StartCoroutine (OnImpulseFr ());
 							hitsFr++;
 						}
 					}
-				} else if (menta.x > 0 && menta.z > 0) {
+				} else if (puntoLocal.x > 0 && puntoLocal.z > 0) {
 					if (!StartGame.MiniBikers) {
 						if (aleronFr.gameObject.layer != 8 && !irrompible) {
 							StartCoroutine (OnImpulseFr ());
@@ -2472,10 +2472,7 @@ public class carComponent : MonoBehaviour
 		//Rotamos aleron trasero - X 4 a 10 - Z 7 a 16
 		float angZ = 7 + (UnityEngine.Random.Range(0, 10) * UnityEngine.Random.Range(-1, 1));
 		float angX = 4 + (UnityEngine.Random.Range(0, 6) * UnityEngine.Random.Range(-1, 1));
-		float aux1 = angX;
-		float aux2 = aleronTr.transform.localEulerAngles.y;
-		float aux3 = angZ;
-		aleronTr.transform.localRotation = Quaternion.Euler (new Vector3 (aux1, aux2, aux3));
+		aleronTr.transform.localRotation = Quaternion.Euler (new Vector3 (angX, aleronTr.transform.localEulerAngles.y, angZ));
 	}
 
 	private IEnumerator timerAleronFR()
@@ -2509,13 +2506,13 @@ public class carComponent : MonoBehaviour
 		   && other.contacts.Length > 0
 		   && gameObject.name != IRDSStatistics.GetCurrentCar().GetCarName() + "(Clone)"
 		   && other.gameObject.layer == 31){
-			ContactPoint contact1 = other.contacts[0];
-			Vector3 menta = other.transform.InverseTransformPoint(contact1.point);
-				if(menta.x < 0  && menta.z  < 0)
+			ContactPoint contact = other.contacts[0];
+			Vector3 puntoLocal = other.transform.InverseTransformPoint(contact.point);
+				if(puntoLocal.x < 0  && puntoLocal.z  < 0)
 				{
 					controlInpEddys.estoyDesviandome = true;
 					control.steerInput = -0.1f;
-				}else if(menta.x > 0 && menta.z < 0)
+				}else if(puntoLocal.x > 0 && puntoLocal.z < 0)
 				{
 					controlInpEddys.estoyDesviandome = true;
 					control.steerInput = 0.1f;
