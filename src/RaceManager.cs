@@ -215,7 +215,7 @@ public class RaceManager : MonoBehaviour
 
 	private GameObject CamaraWow;
 	private GameObject Semaforo;
-	private GameObject g;
+	private GameObject logicaJuego;
 	private GameObject objetoAOcultar;
 	private float tiempoWrongWay;
 
@@ -431,8 +431,8 @@ public class RaceManager : MonoBehaviour
 		Pos_txt = panelMenuSuperior.transform.Find("Pos_txt").GetComponent<Text>();
 		Poscont_txt = panelMenuSuperior.transform.Find("PosCont_txt").GetComponent<Text>();
 		
-		g = GameObject.Find("Logica_Juego");
-		Tap_start = g.transform.Find("Tap2Start").gameObject;
+		logicaJuego = GameObject.Find("Logica_Juego");
+		Tap_start = logicaJuego.transform.Find("Tap2Start").gameObject;
 		CamaraWow = GameObject.Find("Camera_Wow");
 		
 		if(CamaraWow != null)
