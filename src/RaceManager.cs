@@ -1110,7 +1110,7 @@ public class RaceManager : MonoBehaviour
 		{
 			tiemposEnCarrera.Add(timeRace);
 
-			int s = tiemposEnCarrera.Count;
+			int posicionLlegada = tiemposEnCarrera.Count;
 			
 			int puntosTotales = 0;
 			
@@ -1120,8 +1120,8 @@ public class RaceManager : MonoBehaviour
 				{
 					GameManager.cochesQueYaHanLlegadoAMeta.Add(i);
 					
-					// con s ahora mismo se puede sumar 1,2,3,4,5,6,7,8,9(que no hacen otra cosa que volver a aportar los 8 puntos) . . .
-					switch (s)
+					// con posicionLlegada ahora mismo se puede sumar 1,2,3,4,5,6,7,8,9(que no hacen otra cosa que volver a aportar los 8 puntos) . . .
+					switch (posicionLlegada)
 					{
 						case 1:
 							GameManager.cochesTemporada[i].puntosClasificatoria += puntosPorVictoria[0];
@@ -1163,30 +1163,30 @@ public class RaceManager : MonoBehaviour
 					
 					puntosTotales = GameManager.cochesTemporada[i].puntosClasificatoria;
 					
-					GameManager.cochesTemporada[i].posCarrera = s;
+					GameManager.cochesTemporada[i].posCarrera = posicionLlegada;
 				}
 			}
 			
 			if(GameManager.cochesQueYaHanLlegadoAMeta.Count <= 8)
 			{
-				panelPos_NameText[s-1].text 	= nombreTeam;
-				panelPos_PtsTotalText[s-1].text = puntosTotales.ToString();
-				panelPos_TimeText[s-1].text		= GameManager.FormatSeconds(timeRace);
+				panelPos_NameText[posicionLlegada-1].text 	= nombreTeam;
+				panelPos_PtsTotalText[posicionLlegada-1].text = puntosTotales.ToString();
+				panelPos_TimeText[posicionLlegada-1].text		= GameManager.FormatSeconds(timeRace);
 				
 				if(nombreTeam == "You!")
 				{
-					panelPos_NameText[s-1].color 		= Color.green;
-					panelPos_PosText[s-1].color 		= Color.green;
-					panelPos_PtsRaceText[s-1].color 	= Color.green;
-					panelPos_PtsTotalText[s-1].color 	= Color.green;
-					panelPos_TimeText[s-1].color 		= Color.green;
+					panelPos_NameText[posicionLlegada-1].color 		= Color.green;
+					panelPos_PosText[posicionLlegada-1].color 		= Color.green;
+					panelPos_PtsRaceText[posicionLlegada-1].color 	= Color.green;
+					panelPos_PtsTotalText[posicionLlegada-1].color 	= Color.green;
+					panelPos_TimeText[posicionLlegada-1].color 		= Color.green;
 				}else
 				{	
-					panelPos_NameText[s-1].color 		= Color.white;
-					panelPos_PosText[s-1].color 		= Color.white;
-					panelPos_PtsRaceText[s-1].color 	= Color.white;
-					panelPos_PtsTotalText[s-1].color 	= Color.white;
-					panelPos_TimeText[s-1].color 		= Color.white;
+					panelPos_NameText[posicionLlegada-1].color 		= Color.white;
+					panelPos_PosText[posicionLlegada-1].color 		= Color.white;
+					panelPos_PtsRaceText[posicionLlegada-1].color 	= Color.white;
+					panelPos_PtsTotalText[posicionLlegada-1].color 	= Color.white;
+					panelPos_TimeText[posicionLlegada-1].color 		= Color.white;
 				}
 			}
 		}
