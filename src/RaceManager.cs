@@ -1229,16 +1229,16 @@ public class RaceManager : MonoBehaviour
 	}
 	
 	// La función que carga los parámetros de los coches a competir, se llama al inicio solo una vez
-	private void CargarValoresPlayer(GameObject ob)
+	private void CargarValoresPlayer(GameObject coche)
 	{
 		int correccionDebidaAlCambioEnEstadisticas = 1;
 		
 		// 1
-		GameManager.Carga_Potencia(ob,   GameManager.Coche_Seleccionado.potencia + correccionDebidaAlCambioEnEstadisticas);
+		GameManager.Carga_Potencia(coche,   GameManager.Coche_Seleccionado.potencia + correccionDebidaAlCambioEnEstadisticas);
 		// 2
-		GameManager.Carga_Velocidad_maxima(ob,   GameManager.Coche_Seleccionado.velocidad + correccionDebidaAlCambioEnEstadisticas);
+		GameManager.Carga_Velocidad_maxima(coche,   GameManager.Coche_Seleccionado.velocidad + correccionDebidaAlCambioEnEstadisticas);
 		// 3
-		GameManager.Carga_Frenos(ob,   GameManager.Coche_Seleccionado.frenos + correccionDebidaAlCambioEnEstadisticas);
+		GameManager.Carga_Frenos(coche,   GameManager.Coche_Seleccionado.frenos + correccionDebidaAlCambioEnEstadisticas);
 		
 		// 4
 		int nivelNeumatico = 0;
@@ -1250,24 +1250,24 @@ public class RaceManager : MonoBehaviour
 			if(nivelNeumatico < 6)
 				nivelNeumatico = 6;
 		}
-		GameManager.Carga_Neumaticos(ob,   Mathf.RoundToInt((nivelNeumatico + GameManager.Coche_Seleccionado.manejo) / 2));
+		GameManager.Carga_Neumaticos(coche,   Mathf.RoundToInt((nivelNeumatico + GameManager.Coche_Seleccionado.manejo) / 2));
 
 		// 5
-		GameManager.Carga_NivelTurbo(ob,   GameManager.Coche_Seleccionado.pwTurbo + correccionDebidaAlCambioEnEstadisticas);
+		GameManager.Carga_NivelTurbo(coche,   GameManager.Coche_Seleccionado.pwTurbo + correccionDebidaAlCambioEnEstadisticas);
 		// 6
-		GameManager.Carga_NivelApisonadora(ob,   GameManager.Coche_Seleccionado.pwApisonodora + correccionDebidaAlCambioEnEstadisticas);
+		GameManager.Carga_NivelApisonadora(coche,   GameManager.Coche_Seleccionado.pwApisonodora + correccionDebidaAlCambioEnEstadisticas);
 		// 7
-		GameManager.Carga_NivelAceite(ob,   GameManager.Coche_Seleccionado.pwAceite + correccionDebidaAlCambioEnEstadisticas);
+		GameManager.Carga_NivelAceite(coche,   GameManager.Coche_Seleccionado.pwAceite + correccionDebidaAlCambioEnEstadisticas);
 		// 8
-		GameManager.Carga_NivelSafety(ob,   GameManager.Coche_Seleccionado.pwSafety + correccionDebidaAlCambioEnEstadisticas);
+		GameManager.Carga_NivelSafety(coche,   GameManager.Coche_Seleccionado.pwSafety + correccionDebidaAlCambioEnEstadisticas);
 		// 9
-		GameManager.Carga_NivelBoomerang(ob,   GameManager.Coche_Seleccionado.pwBoomerang + correccionDebidaAlCambioEnEstadisticas);
+		GameManager.Carga_NivelBoomerang(coche,   GameManager.Coche_Seleccionado.pwBoomerang + correccionDebidaAlCambioEnEstadisticas);
 		// 10
-		GameManager.Carga_NivelRueda(ob,   GameManager.Coche_Seleccionado.pwRueda + correccionDebidaAlCambioEnEstadisticas);
+		GameManager.Carga_NivelRueda(coche,   GameManager.Coche_Seleccionado.pwRueda + correccionDebidaAlCambioEnEstadisticas);
 		// 11
-		GameManager.Carga_NivelHielo(ob,   GameManager.Coche_Seleccionado.pwHielo + correccionDebidaAlCambioEnEstadisticas);
+		GameManager.Carga_NivelHielo(coche,   GameManager.Coche_Seleccionado.pwHielo + correccionDebidaAlCambioEnEstadisticas);
 		
-		ob.GetComponent<carComponent>().InicializarPeak();
+		coche.GetComponent<carComponent>().InicializarPeak();
 		
 		CargarValoresIA();
 	}
@@ -1290,7 +1290,7 @@ public class RaceManager : MonoBehaviour
 	// Tomar los parametros del coche del CSV y ajustar la IA
 	private void CargarValoresIA()
 	{
-		int loop = 0;
+		int indiceIA = 0;
 		int i = 0;
 		
 		// Bonus potencia para que los coches de la IA pongan dificil ser los primeros durante toda la curva de la parrilla		
@@ -1300,59 +1300,59 @@ public class RaceManager : MonoBehaviour
 		{
 			if(GameManager.datosParrilla[i].coche != "0")
 			{
-				int valor = 0;
+				int indiceCoche = 0;
 				if(Int32.Parse(GameManager.datosParrilla[i].coche) - 1 >= 75)
 				{
 					Debug.Log("Index: " + (Int32.Parse(GameManager.datosParrilla[i].coche) - 1));
 				
 					if(Int32.Parse(GameManager.datosParrilla[i].coche)- 1 == 75)
 					{
-						valor = 20;
+						indiceCoche = 20;
 					}
 					
 					if(Int32.Parse(GameManager.datosParrilla[i].coche) - 1 == 76)
 					{
-						valor = 21;
+						indiceCoche = 21;
 					}
 					
 					// coge hasta el coche 75 y el coche correspondiente 20 y 21 que tienen los stats generales de los cohes a partir de ese rango
 					
 				}else
 				{
-					valor = Int32.Parse(GameManager.datosParrilla[i].coche) - 1;
+					indiceCoche = Int32.Parse(GameManager.datosParrilla[i].coche) - 1;
 				}
 				
-				GameManager.Carga_Potencia(loadedStettings.CarsForRace[loop],   GameManager.TodosCochesDeEsteBinario[valor].potencia + GameManager.datosDificultad[loop].coche + GameManager.Dificultad_General + potenciadorValores);
-				GameManager.Carga_Velocidad_maxima(loadedStettings.CarsForRace[loop],   GameManager.TodosCochesDeEsteBinario[valor].velocidad + GameManager.datosDificultad[loop].coche + GameManager.Dificultad_General + potenciadorValores);
+				GameManager.Carga_Potencia(loadedStettings.CarsForRace[indiceIA],   GameManager.TodosCochesDeEsteBinario[indiceCoche].potencia + GameManager.datosDificultad[indiceIA].coche + GameManager.Dificultad_General + potenciadorValores);
+				GameManager.Carga_Velocidad_maxima(loadedStettings.CarsForRace[indiceIA],   GameManager.TodosCochesDeEsteBinario[indiceCoche].velocidad + GameManager.datosDificultad[indiceIA].coche + GameManager.Dificultad_General + potenciadorValores);
 				
 				if (GameManager.lluvia == 0)
 				{
-					GameManager.Carga_Neumaticos(loadedStettings.CarsForRace[loop],   GameManager.TodosCochesDeEsteBinario[valor].neumaticoSeco + GameManager.datosDificultad[loop].coche + GameManager.Dificultad_General + potenciadorValores);
+					GameManager.Carga_Neumaticos(loadedStettings.CarsForRace[indiceIA],   GameManager.TodosCochesDeEsteBinario[indiceCoche].neumaticoSeco + GameManager.datosDificultad[indiceIA].coche + GameManager.Dificultad_General + potenciadorValores);
 				}else
 				{
-					int valorRandom = GameManager.TodosCochesDeEsteBinario[valor].neumaticoMojado + GameManager.datosDificultad[loop].coche + GameManager.Dificultad_General;
+					int nivelNeumaticoMojado = GameManager.TodosCochesDeEsteBinario[indiceCoche].neumaticoMojado + GameManager.datosDificultad[indiceIA].coche + GameManager.Dificultad_General;
 					
-					if(valorRandom < 8)
+					if(nivelNeumaticoMojado < 8)
 					{
-						valorRandom = 8;
+						nivelNeumaticoMojado = 8;
 					}
 					
-					GameManager.Carga_Neumaticos(loadedStettings.CarsForRace[loop],   valorRandom);
+					GameManager.Carga_Neumaticos(loadedStettings.CarsForRace[indiceIA],   nivelNeumaticoMojado);
 				}
 				
-				GameManager.Carga_Frenos(loadedStettings.CarsForRace[loop],   GameManager.TodosCochesDeEsteBinario[valor].frenos + GameManager.datosDificultad[loop].coche + GameManager.Dificultad_General + potenciadorValores);
+				GameManager.Carga_Frenos(loadedStettings.CarsForRace[indiceIA],   GameManager.TodosCochesDeEsteBinario[indiceCoche].frenos + GameManager.datosDificultad[indiceIA].coche + GameManager.Dificultad_General + potenciadorValores);
 
-				GameManager.Carga_NivelTurbo(loadedStettings.CarsForRace[loop],   GameManager.TodosCochesDeEsteBinario[valor].pwTurbo + GameManager.datosDificultad[loop].coche + GameManager.Dificultad_General + potenciadorValores);
-				GameManager.Carga_NivelApisonadora(loadedStettings.CarsForRace[loop],   GameManager.TodosCochesDeEsteBinario[valor].pwApisonodora + GameManager.datosDificultad[loop].coche + GameManager.Dificultad_General + potenciadorValores);
-				GameManager.Carga_NivelAceite(loadedStettings.CarsForRace[loop],   GameManager.TodosCochesDeEsteBinario[valor].pwAceite + GameManager.datosDificultad[loop].coche + GameManager.Dificultad_General + potenciadorValores);
-				GameManager.Carga_NivelSafety(loadedStettings.CarsForRace[loop],   GameManager.TodosCochesDeEsteBinario[valor].pwSafety + GameManager.datosDificultad[loop].coche + GameManager.Dificultad_General + potenciadorValores);
-				GameManager.Carga_NivelBoomerang(loadedStettings.CarsForRace[loop],   GameManager.TodosCochesDeEsteBinario[valor].pwBoomerang + GameManager.datosDificultad[loop].coche + GameManager.Dificultad_General + potenciadorValores);
-				GameManager.Carga_NivelRueda(loadedStettings.CarsForRace[loop],   GameManager.TodosCochesDeEsteBinario[valor].pwRueda + GameManager.datosDificultad[loop].coche + GameManager.Dificultad_General + potenciadorValores);
-				GameManager.Carga_NivelHielo(loadedStettings.CarsForRace[loop],   GameManager.TodosCochesDeEsteBinario[valor].pwHielo + GameManager.datosDificultad[loop].coche + GameManager.Dificultad_General + potenciadorValores);
+				GameManager.Carga_NivelTurbo(loadedStettings.CarsForRace[indiceIA],   GameManager.TodosCochesDeEsteBinario[indiceCoche].pwTurbo + GameManager.datosDificultad[indiceIA].coche + GameManager.Dificultad_General + potenciadorValores);
+				GameManager.Carga_NivelApisonadora(loadedStettings.CarsForRace[indiceIA],   GameManager.TodosCochesDeEsteBinario[indiceCoche].pwApisonodora + GameManager.datosDificultad[indiceIA].coche + GameManager.Dificultad_General + potenciadorValores);
+				GameManager.Carga_NivelAceite(loadedStettings.CarsForRace[indiceIA],   GameManager.TodosCochesDeEsteBinario[indiceCoche].pwAceite + GameManager.datosDificultad[indiceIA].coche + GameManager.Dificultad_General + potenciadorValores);
+				GameManager.Carga_NivelSafety(loadedStettings.CarsForRace[indiceIA],   GameManager.TodosCochesDeEsteBinario[indiceCoche].pwSafety + GameManager.datosDificultad[indiceIA].coche + GameManager.Dificultad_General + potenciadorValores);
+				GameManager.Carga_NivelBoomerang(loadedStettings.CarsForRace[indiceIA],   GameManager.TodosCochesDeEsteBinario[indiceCoche].pwBoomerang + GameManager.datosDificultad[indiceIA].coche + GameManager.Dificultad_General + potenciadorValores);
+				GameManager.Carga_NivelRueda(loadedStettings.CarsForRace[indiceIA],   GameManager.TodosCochesDeEsteBinario[indiceCoche].pwRueda + GameManager.datosDificultad[indiceIA].coche + GameManager.Dificultad_General + potenciadorValores);
+				GameManager.Carga_NivelHielo(loadedStettings.CarsForRace[indiceIA],   GameManager.TodosCochesDeEsteBinario[indiceCoche].pwHielo + GameManager.datosDificultad[indiceIA].coche + GameManager.Dificultad_General + potenciadorValores);
 				
-				loadedStettings.CarsForRace[loop].GetComponent<carComponent>().InicializarPeak();
+				loadedStettings.CarsForRace[indiceIA].GetComponent<carComponent>().InicializarPeak();
 
-				loop++;
+				indiceIA++;
 			}
 			i++;
 		}
