@@ -1747,13 +1747,13 @@ public class RaceManager : MonoBehaviour
 
 		if(GameManager.Sonido_Status == true)
 		{
-			int aux = IRDSStatistics.GetCurrentCar().racePosition;
+			int posicionFinal = IRDSStatistics.GetCurrentCar().racePosition;
 			
-			if (aux == 1)
+			if (posicionFinal == 1)
 				AudioManager.AudioM.PlayAudio("Final_Primero", 1f, 1f);
-			else if (aux == 2)
+			else if (posicionFinal == 2)
 				AudioManager.AudioM.PlayAudio("Final_Segundo", 1f, 1f);
-			else if (aux == 3)
+			else if (posicionFinal == 3)
 				AudioManager.AudioM.PlayAudio("Final_Tercero", 1f, 1f);
 			else
 				AudioManager.AudioM.PlayAudio("Final_Peor", 1f, 1f); // Peor que
@@ -1839,9 +1839,9 @@ public class RaceManager : MonoBehaviour
 				if(GameManager.campeonato == 4 && GameManager.nivel == 9 && 
 				   IRDSStatistics.GetCurrentCar().gameObject.name == "P_HAMILTON(Clone)")
 				{
-					int logroProgresoActual2 = StartGame.leeProgresoDelLogro(38);
+					int logroProgresoActual = StartGame.leeProgresoDelLogro(38);
 					
-					if(logroProgresoActual2 < GameManager.listaLogros[38].objetivoProgression)
+					if(logroProgresoActual < GameManager.listaLogros[38].objetivoProgression)
 					{
 						if(GameManager.tutorialAcabado) StartGame.guardaProgresoDelLogro(38, 1);
 					}
