@@ -2496,13 +2496,13 @@ public class RaceManager : MonoBehaviour
 		int nIni = GameManager.monedas;
 		int nFin = GameManager.monedas + premio;
 		
-		int frameRate = (int)(1.5f / Time.deltaTime);
+		int numFrames = (int)(1.5f / Time.deltaTime);
 		
-		int intervalPremio = premio / frameRate;
+		int intervalPremio = premio / numFrames;
 
-		for(int j = 0; j < frameRate; j ++)
+		for(int j = 0; j < numFrames; j ++)
 		{
-			yield return new WaitForSeconds(1.5f / frameRate);
+			yield return new WaitForSeconds(1.5f / numFrames);
 
 			GameManager.monedas = GameManager.monedas + intervalPremio;
 
