@@ -2676,9 +2676,9 @@ public class RaceManager : MonoBehaviour
 	// Comprueba si han pasado 7 días desde la última invitación. en caso afirmativo lo volvemos a invitar a ello!
 	private bool comparaTiempoActualConTiempoPrimerAvisoPromoFB()
 	{
-		int actfechaString = devuelveTiempo();
-		int _fechaActualStreamInt = PlayerPrefs.GetInt("FechaPrimeraProposicionFB");
-		int diffFecha = (actfechaString - _fechaActualStreamInt);
+		int fechaActual = devuelveTiempo();
+		int fechaPrimeraProposicion = PlayerPrefs.GetInt("FechaPrimeraProposicionFB");
+		int diffFecha = (fechaActual - fechaPrimeraProposicion);
 		
 		// 604800 equivalent one week
 		if(diffFecha > 604800)
