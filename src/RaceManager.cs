@@ -2699,9 +2699,7 @@ public class RaceManager : MonoBehaviour
 		
 		TimeSpan diferencia = dateTime - epochStart;
 		
-		double valor = diferencia.TotalSeconds;
-		
-		return (int) valor;
+		return (int) diferencia.TotalSeconds;
 	}
 	
 	// Función para cuando pulsamos en el aceptar del canvas de resultado en Temporada
