@@ -3797,123 +3797,123 @@ public class RaceManager : MonoBehaviour
 		else
 			loadedLevelName = loadedLevelName.Replace("_MB", string.Empty);
 		
-		int t = -1;
+		int numCircuito = -1;
 		
 		switch (loadedLevelName)
 		{
 			case "01_Melbourne":
-					t = 0;
+					numCircuito = 0;
 				break;
 			case "02_Sepang":
-					t = 1;
+					numCircuito = 1;
 				break;
 			case "03_Shanghai":
-					t = 2;
+					numCircuito = 2;
 				break;
 			case "04_Sakhir":
-					t = 3;
+					numCircuito = 3;
 				break;
 			case "05_Montmelo":
-					t = 4;
+					numCircuito = 4;
 				break;
 			case "06_Monaco":
-					t = 5;
+					numCircuito = 5;
 				break;
 			case "07_Gillesvilleneuve":
-					t = 6;
+					numCircuito = 6;
 				break;
 			case "08_Spielberg":
-					t = 7;
+					numCircuito = 7;
 				break;
 			case "09_Silverstone":
-					t = 8;
+					numCircuito = 8;
 				break;
 			case "10_Hockenheim":
-					t = 9;
+					numCircuito = 9;
 				break;
 			case "11_Budapest":
-					t = 10;
+					numCircuito = 10;
 				break;
 			case "12_Spa":
-					t = 11;
+					numCircuito = 11;
 				break;
 			case "13_Monza":
-					t = 12;
+					numCircuito = 12;
 				break;
 			case "14_Singapore":
-					t = 13;
+					numCircuito = 13;
 				break;
 			case "15_Suzuka":
-					t = 14;
+					numCircuito = 14;
 				break;
 			case "16_Sochi":
-					t = 15;
+					numCircuito = 15;
 				break;
 			case "17_Austin":
-					t = 16;
+					numCircuito = 16;
 				break;
 			case "18_Mexico":
-					t = 17;
+					numCircuito = 17;
 				break;
 			case "19_SaoPaulo":
-					t = 18;
+					numCircuito = 18;
 				break;
 			case "20_YasMarina":
-					t = 19;
+					numCircuito = 19;
 				break;
 			case "21_Qatar":
-					t = 20;
+					numCircuito = 20;
 				break;
 			case "23_Argentina":
-					t = 21;
+					numCircuito = 21;
 				break;
 			case "24_Jerez":
-					t = 23;
+					numCircuito = 23;
 				break;
 			case "25_Lemans":
-					t = 24;
+					numCircuito = 24;
 				break;
 			case "26_Mugello":
-					t = 25;
+					numCircuito = 25;
 				break;
 			case "28_Assen":
-					t = 26;
+					numCircuito = 26;
 				break;
 			case "29_Sachenring":
-					t = 27;
+					numCircuito = 27;
 				break;
 			case "30_Indianapolis":
-					t = 28;
+					numCircuito = 28;
 				break;
 			case "31_Brno":
-					t = 29;
+					numCircuito = 29;
 				break;
 			case "33_Sanmarino":
-					t = 30;
+					numCircuito = 30;
 				break;
 			case "34_Motorland":
-					t = 31;
+					numCircuito = 31;
 				break;
 			case "35_Motegi":
-					t = 32;
+					numCircuito = 32;
 				break;
 			case "36_Philip_Island":
-					t = 33;
+					numCircuito = 33;
 				break;
 			case "38_Cheste":
-					t = 34;
+					numCircuito = 34;
 				break;
 			case "39_Baku":
-					t = 35;
+					numCircuito = 35;
 				break;
 		}
 
-		if(PlayerPrefs.HasKey("Circuito_" + t.ToString()))
+		if(PlayerPrefs.HasKey("Circuito_" + numCircuito.ToString()))
 		{
-			if(PlayerPrefs.GetInt("Circuito_" + t.ToString()) == 0)
+			if(PlayerPrefs.GetInt("Circuito_" + numCircuito.ToString()) == 0)
 			{
 				// Es la primera vez que ganamos este circuito
-				PlayerPrefs.SetInt("Circuito_" + t.ToString(), 1);
+				PlayerPrefs.SetInt("Circuito_" + numCircuito.ToString(), 1);
 				
 				int logroProgresoActual = 0;
 
@@ -3948,7 +3948,7 @@ public class RaceManager : MonoBehaviour
 			}
 		}else
 		{
-			PlayerPrefs.SetInt("Circuito_" + t.ToString(), 1);
+			PlayerPrefs.SetInt("Circuito_" + numCircuito.ToString(), 1);
 			
 			int logroProgresoActual = 0;
 
