@@ -215,7 +215,7 @@ public class RaceManager : MonoBehaviour
 
 	private GameObject CamaraWow;
 	private GameObject Semaforo;
-	private GameObject g;
+	private GameObject logicaJuego;
 	private GameObject objetoAOcultar;
 	private float tiempoWrongWay;
 
@@ -431,8 +431,8 @@ public class RaceManager : MonoBehaviour
 		Pos_txt = panelMenuSuperior.transform.Find("Pos_txt").GetComponent<Text>();
 		Poscont_txt = panelMenuSuperior.transform.Find("PosCont_txt").GetComponent<Text>();
 		
-		g = GameObject.Find("Logica_Juego");
-		Tap_start = g.transform.Find("Tap2Start").gameObject;
+		logicaJuego = GameObject.Find("Logica_Juego");
+		Tap_start = logicaJuego.transform.Find("Tap2Start").gameObject;
 		CamaraWow = GameObject.Find("Camera_Wow");
 		
 		if(CamaraWow != null)
@@ -1110,7 +1110,7 @@ public class RaceManager : MonoBehaviour
 		{
 			tiemposEnCarrera.Add(timeRace);
 
-			int s = tiemposEnCarrera.Count;
+			int posicionLlegada = tiemposEnCarrera.Count;
 			
 			int puntosTotales = 0;
 			
@@ -1120,8 +1120,8 @@ public class RaceManager : MonoBehaviour
 				{
 					GameManager.cochesQueYaHanLlegadoAMeta.Add(i);
 					
-					// con s ahora mismo se puede sumar 1,2,3,4,5,6,7,8,9(que no hacen otra cosa que volver a aportar los 8 puntos) . . .
-					switch (s)
+					// con posicionLlegada ahora mismo se puede sumar 1,2,3,4,5,6,7,8,9(que no hacen otra cosa que volver a aportar los 8 puntos) . . .
+					switch (posicionLlegada)
 					{
 						case 1:
 							GameManager.cochesTemporada[i].puntosClasificatoria += puntosPorVictoria[0];
@@ -1163,30 +1163,30 @@ public class RaceManager : MonoBehaviour
 					
 					puntosTotales = GameManager.cochesTemporada[i].puntosClasificatoria;
 					
-					GameManager.cochesTemporada[i].posCarrera = s;
+					GameManager.cochesTemporada[i].posCarrera = posicionLlegada;
 				}
 			}
 			
 			if(GameManager.cochesQueYaHanLlegadoAMeta.Count <= 8)
 			{
-				panelPos_NameText[s-1].text 	= nombreTeam;
-				panelPos_PtsTotalText[s-1].text = puntosTotales.ToString();
-				panelPos_TimeText[s-1].text		= GameManager.FormatSeconds(timeRace);
+				panelPos_NameText[posicionLlegada-1].text 	= nombreTeam;
+				panelPos_PtsTotalText[posicionLlegada-1].text = puntosTotales.ToString();
+				panelPos_TimeText[posicionLlegada-1].text		= GameManager.FormatSeconds(timeRace);
 				
 				if(nombreTeam == "You!")
 				{
-					panelPos_NameText[s-1].color 		= Color.green;
-					panelPos_PosText[s-1].color 		= Color.green;
-					panelPos_PtsRaceText[s-1].color 	= Color.green;
-					panelPos_PtsTotalText[s-1].color 	= Color.green;
-					panelPos_TimeText[s-1].color 		= Color.green;
+					panelPos_NameText[posicionLlegada-1].color 		= Color.green;
+					panelPos_PosText[posicionLlegada-1].color 		= Color.green;
+					panelPos_PtsRaceText[posicionLlegada-1].color 	= Color.green;
+					panelPos_PtsTotalText[posicionLlegada-1].color 	= Color.green;
+					panelPos_TimeText[posicionLlegada-1].color 		= Color.green;
 				}else
 				{	
-					panelPos_NameText[s-1].color 		= Color.white;
-					panelPos_PosText[s-1].color 		= Color.white;
-					panelPos_PtsRaceText[s-1].color 	= Color.white;
-					panelPos_PtsTotalText[s-1].color 	= Color.white;
-					panelPos_TimeText[s-1].color 		= Color.white;
+					panelPos_NameText[posicionLlegada-1].color 		= Color.white;
+					panelPos_PosText[posicionLlegada-1].color 		= Color.white;
+					panelPos_PtsRaceText[posicionLlegada-1].color 	= Color.white;
+					panelPos_PtsTotalText[posicionLlegada-1].color 	= Color.white;
+					panelPos_TimeText[posicionLlegada-1].color 		= Color.white;
 				}
 			}
 		}
@@ -1229,16 +1229,16 @@ public class RaceManager : MonoBehaviour
 	}
 	
 	// La función que carga los parámetros de los coches a competir, se llama al inicio solo una vez
-	private void CargarValoresPlayer(GameObject ob)
+	private void CargarValoresPlayer(GameObject coche)
 	{
 		int correccionDebidaAlCambioEnEstadisticas = 1;
 		
 		// 1
-		GameManager.Carga_Potencia(ob,   GameManager.Coche_Seleccionado.potencia + correccionDebidaAlCambioEnEstadisticas);
+		GameManager.Carga_Potencia(coche,   GameManager.Coche_Seleccionado.potencia + correccionDebidaAlCambioEnEstadisticas);
 		// 2
-		GameManager.Carga_Velocidad_maxima(ob,   GameManager.Coche_Seleccionado.velocidad + correccionDebidaAlCambioEnEstadisticas);
+		GameManager.Carga_Velocidad_maxima(coche,   GameManager.Coche_Seleccionado.velocidad + correccionDebidaAlCambioEnEstadisticas);
 		// 3
-		GameManager.Carga_Frenos(ob,   GameManager.Coche_Seleccionado.frenos + correccionDebidaAlCambioEnEstadisticas);
+		GameManager.Carga_Frenos(coche,   GameManager.Coche_Seleccionado.frenos + correccionDebidaAlCambioEnEstadisticas);
 		
 		// 4
 		int nivelNeumatico = 0;
@@ -1250,24 +1250,24 @@ public class RaceManager : MonoBehaviour
 			if(nivelNeumatico < 6)
 				nivelNeumatico = 6;
 		}
-		GameManager.Carga_Neumaticos(ob,   Mathf.RoundToInt((nivelNeumatico + GameManager.Coche_Seleccionado.manejo) / 2));
+		GameManager.Carga_Neumaticos(coche,   Mathf.RoundToInt((nivelNeumatico + GameManager.Coche_Seleccionado.manejo) / 2));
 
 		// 5
-		GameManager.Carga_NivelTurbo(ob,   GameManager.Coche_Seleccionado.pwTurbo + correccionDebidaAlCambioEnEstadisticas);
+		GameManager.Carga_NivelTurbo(coche,   GameManager.Coche_Seleccionado.pwTurbo + correccionDebidaAlCambioEnEstadisticas);
 		// 6
-		GameManager.Carga_NivelApisonadora(ob,   GameManager.Coche_Seleccionado.pwApisonodora + correccionDebidaAlCambioEnEstadisticas);
+		GameManager.Carga_NivelApisonadora(coche,   GameManager.Coche_Seleccionado.pwApisonodora + correccionDebidaAlCambioEnEstadisticas);
 		// 7
-		GameManager.Carga_NivelAceite(ob,   GameManager.Coche_Seleccionado.pwAceite + correccionDebidaAlCambioEnEstadisticas);
+		GameManager.Carga_NivelAceite(coche,   GameManager.Coche_Seleccionado.pwAceite + correccionDebidaAlCambioEnEstadisticas);
 		// 8
-		GameManager.Carga_NivelSafety(ob,   GameManager.Coche_Seleccionado.pwSafety + correccionDebidaAlCambioEnEstadisticas);
+		GameManager.Carga_NivelSafety(coche,   GameManager.Coche_Seleccionado.pwSafety + correccionDebidaAlCambioEnEstadisticas);
 		// 9
-		GameManager.Carga_NivelBoomerang(ob,   GameManager.Coche_Seleccionado.pwBoomerang + correccionDebidaAlCambioEnEstadisticas);
+		GameManager.Carga_NivelBoomerang(coche,   GameManager.Coche_Seleccionado.pwBoomerang + correccionDebidaAlCambioEnEstadisticas);
 		// 10
-		GameManager.Carga_NivelRueda(ob,   GameManager.Coche_Seleccionado.pwRueda + correccionDebidaAlCambioEnEstadisticas);
+		GameManager.Carga_NivelRueda(coche,   GameManager.Coche_Seleccionado.pwRueda + correccionDebidaAlCambioEnEstadisticas);
 		// 11
-		GameManager.Carga_NivelHielo(ob,   GameManager.Coche_Seleccionado.pwHielo + correccionDebidaAlCambioEnEstadisticas);
+		GameManager.Carga_NivelHielo(coche,   GameManager.Coche_Seleccionado.pwHielo + correccionDebidaAlCambioEnEstadisticas);
 		
-		ob.GetComponent<carComponent>().InicializarPeak();
+		coche.GetComponent<carComponent>().InicializarPeak();
 		
 		CargarValoresIA();
 	}
@@ -1290,7 +1290,7 @@ public class RaceManager : MonoBehaviour
 	// Tomar los parametros del coche del CSV y ajustar la IA
 	private void CargarValoresIA()
 	{
-		int loop = 0;
+		int indiceIA = 0;
 		int i = 0;
 		
 		// Bonus potencia para que los coches de la IA pongan dificil ser los primeros durante toda la curva de la parrilla		
@@ -1300,59 +1300,59 @@ public class RaceManager : MonoBehaviour
 		{
 			if(GameManager.datosParrilla[i].coche != "0")
 			{
-				int valor = 0;
+				int indiceCoche = 0;
 				if(Int32.Parse(GameManager.datosParrilla[i].coche) - 1 >= 75)
 				{
 					Debug.Log("Index: " + (Int32.Parse(GameManager.datosParrilla[i].coche) - 1));
 				
 					if(Int32.Parse(GameManager.datosParrilla[i].coche)- 1 == 75)
 					{
-						valor = 20;
+						indiceCoche = 20;
 					}
 					
 					if(Int32.Parse(GameManager.datosParrilla[i].coche) - 1 == 76)
 					{
-						valor = 21;
+						indiceCoche = 21;
 					}
 					
 					// coge hasta el coche 75 y el coche correspondiente 20 y 21 que tienen los stats generales de los cohes a partir de ese rango
 					
 				}else
 				{
-					valor = Int32.Parse(GameManager.datosParrilla[i].coche) - 1;
+					indiceCoche = Int32.Parse(GameManager.datosParrilla[i].coche) - 1;
 				}
 				
-				GameManager.Carga_Potencia(loadedStettings.CarsForRace[loop],   GameManager.TodosCochesDeEsteBinario[valor].potencia + GameManager.datosDificultad[loop].coche + GameManager.Dificultad_General + potenciadorValores);
-				GameManager.Carga_Velocidad_maxima(loadedStettings.CarsForRace[loop],   GameManager.TodosCochesDeEsteBinario[valor].velocidad + GameManager.datosDificultad[loop].coche + GameManager.Dificultad_General + potenciadorValores);
+				GameManager.Carga_Potencia(loadedStettings.CarsForRace[indiceIA],   GameManager.TodosCochesDeEsteBinario[indiceCoche].potencia + GameManager.datosDificultad[indiceIA].coche + GameManager.Dificultad_General + potenciadorValores);
+				GameManager.Carga_Velocidad_maxima(loadedStettings.CarsForRace[indiceIA],   GameManager.TodosCochesDeEsteBinario[indiceCoche].velocidad + GameManager.datosDificultad[indiceIA].coche + GameManager.Dificultad_General + potenciadorValores);
 				
 				if (GameManager.lluvia == 0)
 				{
-					GameManager.Carga_Neumaticos(loadedStettings.CarsForRace[loop],   GameManager.TodosCochesDeEsteBinario[valor].neumaticoSeco + GameManager.datosDificultad[loop].coche + GameManager.Dificultad_General + potenciadorValores);
+					GameManager.Carga_Neumaticos(loadedStettings.CarsForRace[indiceIA],   GameManager.TodosCochesDeEsteBinario[indiceCoche].neumaticoSeco + GameManager.datosDificultad[indiceIA].coche + GameManager.Dificultad_General + potenciadorValores);
 				}else
 				{
-					int valorRandom = GameManager.TodosCochesDeEsteBinario[valor].neumaticoMojado + GameManager.datosDificultad[loop].coche + GameManager.Dificultad_General;
+					int nivelNeumaticoMojado = GameManager.TodosCochesDeEsteBinario[indiceCoche].neumaticoMojado + GameManager.datosDificultad[indiceIA].coche + GameManager.Dificultad_General;
 					
-					if(valorRandom < 8)
+					if(nivelNeumaticoMojado < 8)
 					{
-						valorRandom = 8;
+						nivelNeumaticoMojado = 8;
 					}
 					
-					GameManager.Carga_Neumaticos(loadedStettings.CarsForRace[loop],   valorRandom);
+					GameManager.Carga_Neumaticos(loadedStettings.CarsForRace[indiceIA],   nivelNeumaticoMojado);
 				}
 				
-				GameManager.Carga_Frenos(loadedStettings.CarsForRace[loop],   GameManager.TodosCochesDeEsteBinario[valor].frenos + GameManager.datosDificultad[loop].coche + GameManager.Dificultad_General + potenciadorValores);
+				GameManager.Carga_Frenos(loadedStettings.CarsForRace[indiceIA],   GameManager.TodosCochesDeEsteBinario[indiceCoche].frenos + GameManager.datosDificultad[indiceIA].coche + GameManager.Dificultad_General + potenciadorValores);
 
-				GameManager.Carga_NivelTurbo(loadedStettings.CarsForRace[loop],   GameManager.TodosCochesDeEsteBinario[valor].pwTurbo + GameManager.datosDificultad[loop].coche + GameManager.Dificultad_General + potenciadorValores);
-				GameManager.Carga_NivelApisonadora(loadedStettings.CarsForRace[loop],   GameManager.TodosCochesDeEsteBinario[valor].pwApisonodora + GameManager.datosDificultad[loop].coche + GameManager.Dificultad_General + potenciadorValores);
-				GameManager.Carga_NivelAceite(loadedStettings.CarsForRace[loop],   GameManager.TodosCochesDeEsteBinario[valor].pwAceite + GameManager.datosDificultad[loop].coche + GameManager.Dificultad_General + potenciadorValores);
-				GameManager.Carga_NivelSafety(loadedStettings.CarsForRace[loop],   GameManager.TodosCochesDeEsteBinario[valor].pwSafety + GameManager.datosDificultad[loop].coche + GameManager.Dificultad_General + potenciadorValores);
-				GameManager.Carga_NivelBoomerang(loadedStettings.CarsForRace[loop],   GameManager.TodosCochesDeEsteBinario[valor].pwBoomerang + GameManager.datosDificultad[loop].coche + GameManager.Dificultad_General + potenciadorValores);
-				GameManager.Carga_NivelRueda(loadedStettings.CarsForRace[loop],   GameManager.TodosCochesDeEsteBinario[valor].pwRueda + GameManager.datosDificultad[loop].coche + GameManager.Dificultad_General + potenciadorValores);
-				GameManager.Carga_NivelHielo(loadedStettings.CarsForRace[loop],   GameManager.TodosCochesDeEsteBinario[valor].pwHielo + GameManager.datosDificultad[loop].coche + GameManager.Dificultad_General + potenciadorValores);
+				GameManager.Carga_NivelTurbo(loadedStettings.CarsForRace[indiceIA],   GameManager.TodosCochesDeEsteBinario[indiceCoche].pwTurbo + GameManager.datosDificultad[indiceIA].coche + GameManager.Dificultad_General + potenciadorValores);
+				GameManager.Carga_NivelApisonadora(loadedStettings.CarsForRace[indiceIA],   GameManager.TodosCochesDeEsteBinario[indiceCoche].pwApisonodora + GameManager.datosDificultad[indiceIA].coche + GameManager.Dificultad_General + potenciadorValores);
+				GameManager.Carga_NivelAceite(loadedStettings.CarsForRace[indiceIA],   GameManager.TodosCochesDeEsteBinario[indiceCoche].pwAceite + GameManager.datosDificultad[indiceIA].coche + GameManager.Dificultad_General + potenciadorValores);
+				GameManager.Carga_NivelSafety(loadedStettings.CarsForRace[indiceIA],   GameManager.TodosCochesDeEsteBinario[indiceCoche].pwSafety + GameManager.datosDificultad[indiceIA].coche + GameManager.Dificultad_General + potenciadorValores);
+				GameManager.Carga_NivelBoomerang(loadedStettings.CarsForRace[indiceIA],   GameManager.TodosCochesDeEsteBinario[indiceCoche].pwBoomerang + GameManager.datosDificultad[indiceIA].coche + GameManager.Dificultad_General + potenciadorValores);
+				GameManager.Carga_NivelRueda(loadedStettings.CarsForRace[indiceIA],   GameManager.TodosCochesDeEsteBinario[indiceCoche].pwRueda + GameManager.datosDificultad[indiceIA].coche + GameManager.Dificultad_General + potenciadorValores);
+				GameManager.Carga_NivelHielo(loadedStettings.CarsForRace[indiceIA],   GameManager.TodosCochesDeEsteBinario[indiceCoche].pwHielo + GameManager.datosDificultad[indiceIA].coche + GameManager.Dificultad_General + potenciadorValores);
 				
-				loadedStettings.CarsForRace[loop].GetComponent<carComponent>().InicializarPeak();
+				loadedStettings.CarsForRace[indiceIA].GetComponent<carComponent>().InicializarPeak();
 
-				loop++;
+				indiceIA++;
 			}
 			i++;
 		}
@@ -1747,13 +1747,13 @@ public class RaceManager : MonoBehaviour
 
 		if(GameManager.Sonido_Status == true)
 		{
-			int aux = IRDSStatistics.GetCurrentCar().racePosition;
+			int posicionFinal = IRDSStatistics.GetCurrentCar().racePosition;
 			
-			if (aux == 1)
+			if (posicionFinal == 1)
 				AudioManager.AudioM.PlayAudio("Final_Primero", 1f, 1f);
-			else if (aux == 2)
+			else if (posicionFinal == 2)
 				AudioManager.AudioM.PlayAudio("Final_Segundo", 1f, 1f);
-			else if (aux == 3)
+			else if (posicionFinal == 3)
 				AudioManager.AudioM.PlayAudio("Final_Tercero", 1f, 1f);
 			else
 				AudioManager.AudioM.PlayAudio("Final_Peor", 1f, 1f); // Peor que
@@ -1839,9 +1839,9 @@ public class RaceManager : MonoBehaviour
 				if(GameManager.campeonato == 4 && GameManager.nivel == 9 && 
 				   IRDSStatistics.GetCurrentCar().gameObject.name == "P_HAMILTON(Clone)")
 				{
-					int logroProgresoActual2 = StartGame.leeProgresoDelLogro(38);
+					int logroProgresoActual = StartGame.leeProgresoDelLogro(38);
 					
-					if(logroProgresoActual2 < GameManager.listaLogros[38].objetivoProgression)
+					if(logroProgresoActual < GameManager.listaLogros[38].objetivoProgression)
 					{
 						if(GameManager.tutorialAcabado) StartGame.guardaProgresoDelLogro(38, 1);
 					}
@@ -2496,13 +2496,13 @@ public class RaceManager : MonoBehaviour
 		int nIni = GameManager.monedas;
 		int nFin = GameManager.monedas + premio;
 		
-		int frameRate = (int)(1.5f / Time.deltaTime);
+		int numFrames = (int)(1.5f / Time.deltaTime);
 		
-		int intervalPremio = premio / frameRate;
+		int intervalPremio = premio / numFrames;
 
-		for(int j = 0; j < frameRate; j ++)
+		for(int j = 0; j < numFrames; j ++)
 		{
-			yield return new WaitForSeconds(1.5f / frameRate);
+			yield return new WaitForSeconds(1.5f / numFrames);
 
 			GameManager.monedas = GameManager.monedas + intervalPremio;
 
@@ -2676,9 +2676,9 @@ public class RaceManager : MonoBehaviour
 	// Comprueba si han pasado 7 días desde la última invitación. en caso afirmativo lo volvemos a invitar a ello!
 	private bool comparaTiempoActualConTiempoPrimerAvisoPromoFB()
 	{
-		int actfechaString = devuelveTiempo();
-		int _fechaActualStreamInt = PlayerPrefs.GetInt("FechaPrimeraProposicionFB");
-		int diffFecha = (actfechaString - _fechaActualStreamInt);
+		int fechaActual = devuelveTiempo();
+		int fechaPrimeraProposicion = PlayerPrefs.GetInt("FechaPrimeraProposicionFB");
+		int diffFecha = (fechaActual - fechaPrimeraProposicion);
 		
 		// 604800 equivalent one week
 		if(diffFecha > 604800)
@@ -2699,9 +2699,7 @@ public class RaceManager : MonoBehaviour
 		
 		TimeSpan diferencia = dateTime - epochStart;
 		
-		double valor = diferencia.TotalSeconds;
-		
-		return (int) valor;
+		return (int) diferencia.TotalSeconds;
 	}
 	
 	// Función para cuando pulsamos en el aceptar del canvas de resultado en Temporada
@@ -3799,123 +3797,123 @@ public class RaceManager : MonoBehaviour
 		else
 			loadedLevelName = loadedLevelName.Replace("_MB", string.Empty);
 		
-		int t = -1;
+		int numCircuito = -1;
 		
 		switch (loadedLevelName)
 		{
 			case "01_Melbourne":
-					t = 0;
+					numCircuito = 0;
 				break;
 			case "02_Sepang":
-					t = 1;
+					numCircuito = 1;
 				break;
 			case "03_Shanghai":
-					t = 2;
+					numCircuito = 2;
 				break;
 			case "04_Sakhir":
-					t = 3;
+					numCircuito = 3;
 				break;
 			case "05_Montmelo":
-					t = 4;
+					numCircuito = 4;
 				break;
 			case "06_Monaco":
-					t = 5;
+					numCircuito = 5;
 				break;
 			case "07_Gillesvilleneuve":
-					t = 6;
+					numCircuito = 6;
 				break;
 			case "08_Spielberg":
-					t = 7;
+					numCircuito = 7;
 				break;
 			case "09_Silverstone":
-					t = 8;
+					numCircuito = 8;
 				break;
 			case "10_Hockenheim":
-					t = 9;
+					numCircuito = 9;
 				break;
 			case "11_Budapest":
-					t = 10;
+					numCircuito = 10;
 				break;
 			case "12_Spa":
-					t = 11;
+					numCircuito = 11;
 				break;
 			case "13_Monza":
-					t = 12;
+					numCircuito = 12;
 				break;
 			case "14_Singapore":
-					t = 13;
+					numCircuito = 13;
 				break;
 			case "15_Suzuka":
-					t = 14;
+					numCircuito = 14;
 				break;
 			case "16_Sochi":
-					t = 15;
+					numCircuito = 15;
 				break;
 			case "17_Austin":
-					t = 16;
+					numCircuito = 16;
 				break;
 			case "18_Mexico":
-					t = 17;
+					numCircuito = 17;
 				break;
 			case "19_SaoPaulo":
-					t = 18;
+					numCircuito = 18;
 				break;
 			case "20_YasMarina":
-					t = 19;
+					numCircuito = 19;
 				break;
 			case "21_Qatar":
-					t = 20;
+					numCircuito = 20;
 				break;
 			case "23_Argentina":
-					t = 21;
+					numCircuito = 21;
 				break;
 			case "24_Jerez":
-					t = 23;
+					numCircuito = 23;
 				break;
 			case "25_Lemans":
-					t = 24;
+					numCircuito = 24;
 				break;
 			case "26_Mugello":
-					t = 25;
+					numCircuito = 25;
 				break;
 			case "28_Assen":
-					t = 26;
+					numCircuito = 26;
 				break;
 			case "29_Sachenring":
-					t = 27;
+					numCircuito = 27;
 				break;
 			case "30_Indianapolis":
-					t = 28;
+					numCircuito = 28;
 				break;
 			case "31_Brno":
-					t = 29;
+					numCircuito = 29;
 				break;
 			case "33_Sanmarino":
-					t = 30;
+					numCircuito = 30;
 				break;
 			case "34_Motorland":
-					t = 31;
+					numCircuito = 31;
 				break;
 			case "35_Motegi":
-					t = 32;
+					numCircuito = 32;
 				break;
 			case "36_Philip_Island":
-					t = 33;
+					numCircuito = 33;
 				break;
 			case "38_Cheste":
-					t = 34;
+					numCircuito = 34;
 				break;
 			case "39_Baku":
-					t = 35;
+					numCircuito = 35;
 				break;
 		}
 
-		if(PlayerPrefs.HasKey("Circuito_" + t.ToString()))
+		if(PlayerPrefs.HasKey("Circuito_" + numCircuito.ToString()))
 		{
-			if(PlayerPrefs.GetInt("Circuito_" + t.ToString()) == 0)
+			if(PlayerPrefs.GetInt("Circuito_" + numCircuito.ToString()) == 0)
 			{
 				// Es la primera vez que ganamos este circuito
-				PlayerPrefs.SetInt("Circuito_" + t.ToString(), 1);
+				PlayerPrefs.SetInt("Circuito_" + numCircuito.ToString(), 1);
 				
 				int logroProgresoActual = 0;
 
@@ -3950,7 +3948,7 @@ public class RaceManager : MonoBehaviour
 			}
 		}else
 		{
-			PlayerPrefs.SetInt("Circuito_" + t.ToString(), 1);
+			PlayerPrefs.SetInt("Circuito_" + numCircuito.ToString(), 1);
 			
 			int logroProgresoActual = 0;
 
