@@ -349,7 +349,7 @@ public class MenuEntrada : MonoBehaviour {
 		int numCoches = data[index]["parrilla"].Count;
 		datosParrilla		= new List<Parrilla> (numCoches);
 		datosDificultad = new List<Dificultad> (numCoches);
-		List<Parrilla> NULL = new List<Parrilla> ();
+		List<Parrilla> cochesPermitidos = new List<Parrilla> ();
 		
 		for (int i = 0; i < numCoches; i++) {
 			datosParrilla.Add (new Parrilla (data [index] ["parrilla"] [i] ["car"].Value));
@@ -365,7 +365,7 @@ public class MenuEntrada : MonoBehaviour {
 			data [index] ["vueltas"].AsInt,
 			datosParrilla,
 			datosDificultad,
-			NULL,
+			cochesPermitidos,
 			0,
 			0,
 			0,
@@ -472,7 +472,7 @@ public class MenuEntrada : MonoBehaviour {
         DateTime dtBefore = new DateTime(1970, 1, 9, 0, 0, 0);
         DateTime dtNow = System.DateTime.Now;
         TimeSpan ts = dtNow - dtBefore;
-        double tiempoQueHaPasado = (double)ts.TotalSeconds;  //SEGUNDOS
+        double tiempoQueHaPasado = ts.TotalSeconds;  //SEGUNDOS
         
         return (int)tiempoQueHaPasado;
 	}
@@ -850,9 +850,9 @@ public class MenuEntrada : MonoBehaviour {
 			//     esto me permitira cambiar los costes y ademas de pasar de la version Pro a la version Free
 			if (!StartGame.MiniBikers)
 			{
-				string lineaTemporada2 = PlayerPrefs.GetString ("Temporada");
-				string [] temporada2 = lineaTemporada2.Split (new char[]{ ',' });
-				if (temporada2.Length/3 < 21 || PlayerPrefs.GetInt("VersionTemporadaParaReset") < versionResetTemporada) {
+				string lineaTemporada = PlayerPrefs.GetString ("Temporada");
+				string [] temporada = lineaTemporada.Split (new char[]{ ',' });
+				if (temporada.Length/3 < 21 || PlayerPrefs.GetInt("VersionTemporadaParaReset") < versionResetTemporada) {
 					PlayerPrefs.DeleteKey ("Temporada");
 					GameManager.temporadaAcabada			= false;
 					GameManager.nivelTemporada				= 0;
