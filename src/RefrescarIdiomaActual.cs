@@ -93,16 +93,16 @@ public class RefrescarIdiomaActual : MonoBehaviour {
         AceptarListaRetosCanvas.GetComponent<Text>().text = IdiomaManager.IdiomaKey("Aceptar");
         // Shared rich-text prefix: the label in white at size 30, then an open size-40 colour tag
         // that each branch below closes after the value.
-        string hola = "<size=30><color=white>" + IdiomaManager.IdiomaKey("AchievementReward") + "  </color></size><size=40><color=#000082>";
+        string prefijoRecompensa = "<size=30><color=white>" + IdiomaManager.IdiomaKey("AchievementReward") + "  </color></size><size=40><color=#000082>";
         if (DailyAchievement.logroDailyCompletado)
         {
-            recompensaRDCanvas.text = hola + IdiomaManager.IdiomaKey("Archieved") + "</color></size>";
+            recompensaRDCanvas.text = prefijoRecompensa + IdiomaManager.IdiomaKey("Archieved") + "</color></size>";
         }
         else
         {
             // Shows the reward amount with a dollar sign, for example a reward of 500 renders as
             // "500$" inside the coloured tag.
-            recompensaRDCanvas.text = hola + GameManager.recompensaLogro_Diario.ToString() + "$</color></size>";
+            recompensaRDCanvas.text = prefijoRecompensa + GameManager.recompensaLogro_Diario.ToString() + "$</color></size>";
         }
         // In the normal edition achievement i gets keys AchievementTitle_(i+1) and
         // AchievementText_(i+1), so list order must match the key numbers.
