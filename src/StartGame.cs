@@ -495,9 +495,9 @@ public class StartGame : MonoBehaviour
 					// The partial percentage is truncated toward zero before it is reported. For
 					// example, progress 37 with a target of 150 gives 3700 / 150 = 24.67, which is
 					// reported as 24. A target of 1 skips this and reports 0 until it is reached.
-					float togo = porcent / GameManager.listaLogros[i].objetivoProgression;
-					int togo2 = (int) togo;
-					GameCenterScript.Report_Achievement_GooglePlay(creaIDdelLogro(i), togo2);
+					float porcentajeCompletado = porcent / GameManager.listaLogros[i].objetivoProgression;
+					int porcentajeReportado = (int) porcentajeCompletado;
+					GameCenterScript.Report_Achievement_GooglePlay(creaIDdelLogro(i), porcentajeReportado);
 				}
 				else
 				{
@@ -540,9 +540,9 @@ public class StartGame : MonoBehaviour
 				float porcent = progress * 100;
 				// This uses the same truncated percentage as inicializarLogros. Progress is read
 				// back from PlayerPrefs, which was written just above, so it equals progresoLogro.
-				float togo = porcent / GameManager.listaLogros[numLogro].objetivoProgression;
-				int togo2 = (int) togo;
-				GameCenterScript.Report_Achievement_GooglePlay(creaIDdelLogro(numLogro), togo2);
+				float porcentajeCompletado = porcent / GameManager.listaLogros[numLogro].objetivoProgression;
+				int porcentajeReportado = (int) porcentajeCompletado;
+				GameCenterScript.Report_Achievement_GooglePlay(creaIDdelLogro(numLogro), porcentajeReportado);
 			}
 			else
 			{
@@ -711,14 +711,14 @@ public class StartGame : MonoBehaviour
 
 	private void Envia_Notificaciones(long tm)
 	{
-		string noschedule;
+		string textoVideoNuevo;
 		if (MiniBikers == false)
 		{
-			noschedule = "There s a new MiniDrivers video available: ";
+			textoVideoNuevo = "There s a new MiniDrivers video available: ";
 		}
 		else
 		{
-			noschedule = "There s a new MiniBikers video available: ";
+			textoVideoNuevo = "There s a new MiniBikers video available: ";
 		}
 
 		CultureInfo provider = CultureInfo.InvariantCulture;
@@ -870,87 +870,87 @@ public class StartGame : MonoBehaviour
 			// notificaciones de las carreras que aún no han llegado
 			if (tsMalaysia1.TotalSeconds < 0)
 			{
-				EtceteraAndroid.scheduleNotification((long)tsMalaysia.TotalSeconds * -1, "MiniDrivers", noschedule + "Malaysia", noschedule + "Malaysia", "Serie", 2000);
+				EtceteraAndroid.scheduleNotification((long)tsMalaysia.TotalSeconds * -1, "MiniDrivers", textoVideoNuevo + "Malaysia", textoVideoNuevo + "Malaysia", "Serie", 2000);
 			}
 			if (tsAustralia.TotalSeconds < 0)
 			{
-				EtceteraAndroid.scheduleNotification((long)tsAustralia.TotalSeconds * -1, "MiniDrivers", noschedule + "Bahrein", noschedule + "Bahrein", "Serie", 2002);
+				EtceteraAndroid.scheduleNotification((long)tsAustralia.TotalSeconds * -1, "MiniDrivers", textoVideoNuevo + "Bahrein", textoVideoNuevo + "Bahrein", "Serie", 2002);
 			}
 			if (tsBahrein.TotalSeconds < 0)
 			{
-				EtceteraAndroid.scheduleNotification((long)tsBahrein.TotalSeconds * -1, "MiniDrivers", noschedule + "China", noschedule + "China", "Serie", 2001);
+				EtceteraAndroid.scheduleNotification((long)tsBahrein.TotalSeconds * -1, "MiniDrivers", textoVideoNuevo + "China", textoVideoNuevo + "China", "Serie", 2001);
 			}
 			if (tsChina.TotalSeconds < 0)
 			{
-				EtceteraAndroid.scheduleNotification((long)tsChina.TotalSeconds * -1, "MiniDrivers", noschedule + "Russia", noschedule + "Russia", "Serie", 2013);
+				EtceteraAndroid.scheduleNotification((long)tsChina.TotalSeconds * -1, "MiniDrivers", textoVideoNuevo + "Russia", textoVideoNuevo + "Russia", "Serie", 2013);
 			}
 			if (tsRussia.TotalSeconds < 0)
 			{
-				EtceteraAndroid.scheduleNotification((long)tsRussia.TotalSeconds * -1, "MiniDrivers", noschedule + "Spain", noschedule + "Spain", "Serie", 2003);
+				EtceteraAndroid.scheduleNotification((long)tsRussia.TotalSeconds * -1, "MiniDrivers", textoVideoNuevo + "Spain", textoVideoNuevo + "Spain", "Serie", 2003);
 			}
 			if (tsSpain.TotalSeconds < 0)
 			{
-				EtceteraAndroid.scheduleNotification((long)tsSpain.TotalSeconds * -1, "MiniDrivers", noschedule + "Monaco", noschedule + "Monaco", "Serie", 2004);
+				EtceteraAndroid.scheduleNotification((long)tsSpain.TotalSeconds * -1, "MiniDrivers", textoVideoNuevo + "Monaco", textoVideoNuevo + "Monaco", "Serie", 2004);
 			}
 			if (tsMonaco.TotalSeconds < 0)
 			{
-				EtceteraAndroid.scheduleNotification((long)tsMonaco.TotalSeconds * -1, "MiniDrivers", noschedule + "Canada", noschedule + "Canada", "Serie", 2005);
+				EtceteraAndroid.scheduleNotification((long)tsMonaco.TotalSeconds * -1, "MiniDrivers", textoVideoNuevo + "Canada", textoVideoNuevo + "Canada", "Serie", 2005);
 			}
 			if (tsMalaysia2.TotalSeconds < 0)
 			{
-				EtceteraAndroid.scheduleNotification((long)tsMalaysia.TotalSeconds * -1, "MiniDrivers", noschedule + "Malaysia", noschedule + "Malaysia", "Serie", 2000);
+				EtceteraAndroid.scheduleNotification((long)tsMalaysia.TotalSeconds * -1, "MiniDrivers", textoVideoNuevo + "Malaysia", textoVideoNuevo + "Malaysia", "Serie", 2000);
 			}
 			if (tsBaku.TotalSeconds < 0)
 			{
-				EtceteraAndroid.scheduleNotification((long)tsBaku.TotalSeconds * -1, "MiniDrivers", noschedule + "Austria", noschedule + "Austria", "Serie", 2006);
+				EtceteraAndroid.scheduleNotification((long)tsBaku.TotalSeconds * -1, "MiniDrivers", textoVideoNuevo + "Austria", textoVideoNuevo + "Austria", "Serie", 2006);
 			}
 			if (tsAustria.TotalSeconds < 0)
 			{
-				EtceteraAndroid.scheduleNotification((long)tsAustria.TotalSeconds * -1, "MiniDrivers", noschedule + "UK", noschedule + "UK", "Serie", 2007);
+				EtceteraAndroid.scheduleNotification((long)tsAustria.TotalSeconds * -1, "MiniDrivers", textoVideoNuevo + "UK", textoVideoNuevo + "UK", "Serie", 2007);
 			}
 			if (tsUK.TotalSeconds < 0)
 			{
-				EtceteraAndroid.scheduleNotification((long)tsUK.TotalSeconds * -1, "MiniDrivers", noschedule + "Hungary", noschedule + "Hungary", "Serie", 2008);
+				EtceteraAndroid.scheduleNotification((long)tsUK.TotalSeconds * -1, "MiniDrivers", textoVideoNuevo + "Hungary", textoVideoNuevo + "Hungary", "Serie", 2008);
 			}
 			if (tsMalaysia3.TotalSeconds < 0)
 			{
-				EtceteraAndroid.scheduleNotification((long)tsMalaysia.TotalSeconds * -1, "MiniDrivers", noschedule + "Malaysia", noschedule + "Malaysia", "Serie", 2000);
+				EtceteraAndroid.scheduleNotification((long)tsMalaysia.TotalSeconds * -1, "MiniDrivers", textoVideoNuevo + "Malaysia", textoVideoNuevo + "Malaysia", "Serie", 2000);
 			}
 			if (tsBelgium.TotalSeconds < 0)
 			{
-				EtceteraAndroid.scheduleNotification((long)tsBelgium.TotalSeconds * -1, "MiniDrivers", noschedule + "Belgium", noschedule + "Belgium", "Serie", 2009);
+				EtceteraAndroid.scheduleNotification((long)tsBelgium.TotalSeconds * -1, "MiniDrivers", textoVideoNuevo + "Belgium", textoVideoNuevo + "Belgium", "Serie", 2009);
 			}
 			if (tsItaly.TotalSeconds < 0)
 			{
-				EtceteraAndroid.scheduleNotification((long)tsItaly.TotalSeconds * -1, "MiniDrivers", noschedule + "Italy", noschedule + "Italy", "Serie", 2010);
+				EtceteraAndroid.scheduleNotification((long)tsItaly.TotalSeconds * -1, "MiniDrivers", textoVideoNuevo + "Italy", textoVideoNuevo + "Italy", "Serie", 2010);
 			}
 			if (tsSingapore.TotalSeconds < 0)
 			{
-				EtceteraAndroid.scheduleNotification((long)tsSingapore.TotalSeconds * -1, "MiniDrivers", noschedule + "Singapore", noschedule + "Singapore", "Serie", 2011);
+				EtceteraAndroid.scheduleNotification((long)tsSingapore.TotalSeconds * -1, "MiniDrivers", textoVideoNuevo + "Singapore", textoVideoNuevo + "Singapore", "Serie", 2011);
 			}
 			if (tsMalaysia.TotalSeconds < 0)
 			{
-				EtceteraAndroid.scheduleNotification((long)tsMalaysia.TotalSeconds * -1, "MiniDrivers", noschedule + "Malaysia", noschedule + "Malaysia", "Serie", 2000);
+				EtceteraAndroid.scheduleNotification((long)tsMalaysia.TotalSeconds * -1, "MiniDrivers", textoVideoNuevo + "Malaysia", textoVideoNuevo + "Malaysia", "Serie", 2000);
 			}
 			if (tsJapan.TotalSeconds < 0)
 			{
-				EtceteraAndroid.scheduleNotification((long)tsJapan.TotalSeconds * -1, "MiniDrivers", noschedule + "Japan", noschedule + "Japan", "Serie", 2012);
+				EtceteraAndroid.scheduleNotification((long)tsJapan.TotalSeconds * -1, "MiniDrivers", textoVideoNuevo + "Japan", textoVideoNuevo + "Japan", "Serie", 2012);
 			}
 			if (tsUSA.TotalSeconds < 0)
 			{
-				EtceteraAndroid.scheduleNotification((long)tsUSA.TotalSeconds * -1, "MiniDrivers", noschedule + "US", noschedule + "US", "Serie", 2014);
+				EtceteraAndroid.scheduleNotification((long)tsUSA.TotalSeconds * -1, "MiniDrivers", textoVideoNuevo + "US", textoVideoNuevo + "US", "Serie", 2014);
 			}
 			if (tsMexico.TotalSeconds < 0)
 			{
-				EtceteraAndroid.scheduleNotification((long)tsMexico.TotalSeconds * -1, "MiniDrivers", noschedule + "Mexico", noschedule + "Mexico", "Serie", 2015);
+				EtceteraAndroid.scheduleNotification((long)tsMexico.TotalSeconds * -1, "MiniDrivers", textoVideoNuevo + "Mexico", textoVideoNuevo + "Mexico", "Serie", 2015);
 			}
 			if (tsBrazil.TotalSeconds < 0)
 			{
-				EtceteraAndroid.scheduleNotification((long)tsBrazil.TotalSeconds * -1, "MiniDrivers", noschedule + "Brazil", noschedule + "Brazil", "Serie", 2016);
+				EtceteraAndroid.scheduleNotification((long)tsBrazil.TotalSeconds * -1, "MiniDrivers", textoVideoNuevo + "Brazil", textoVideoNuevo + "Brazil", "Serie", 2016);
 			}
 			if (tsAbuDhabi.TotalSeconds < 0)
 			{
-				EtceteraAndroid.scheduleNotification((long)tsAbuDhabi.TotalSeconds * -1, "MiniDrivers", noschedule + "AbuDhabi", noschedule + "AbuDhabi", "Serie", 2017);
+				EtceteraAndroid.scheduleNotification((long)tsAbuDhabi.TotalSeconds * -1, "MiniDrivers", textoVideoNuevo + "AbuDhabi", textoVideoNuevo + "AbuDhabi", "Serie", 2017);
 			}
 		}
 		else
