@@ -860,7 +860,7 @@ public class StartGame : MonoBehaviour
 			// lanzo estas notificaciones cuando arranco la aplicación.
 			for (int i = 0 ; i < 24 ; i++)
 			{
-				int atco =	EtceteraAndroid.scheduleNotification(tm, "MiniDrivers",	IdiomaManager.IdiomaKey("Torneo_has_started"), IdiomaManager.IdiomaKey("Torneo_has_started"), "Torneo-ON", 1000 + i );
+				EtceteraAndroid.scheduleNotification(tm, "MiniDrivers",	IdiomaManager.IdiomaKey("Torneo_has_started"), IdiomaManager.IdiomaKey("Torneo_has_started"), "Torneo-ON", 1000 + i );
 				// Each of the 24 tournament reminders fires one week after the one before, using
 				// IDs 1000 to 1023. Those same IDs are cancelled above, so scheduling again on
 				// every launch replaces the reminders instead of stacking them.
@@ -967,7 +967,7 @@ public class StartGame : MonoBehaviour
 			// lanzo estas notificaciones cuando arranco la aplicación.
 			for (int i = 0 ; i < 24 ; i++)
 			{
-				int atco =	EtceteraAndroid.scheduleNotification(tm, "MiniBikers",	IdiomaManager.IdiomaKey("Torneo_has_started_MB"), IdiomaManager.IdiomaKey("Torneo_has_started_MB"), "Torneo-ON", 1000 + i );
+				EtceteraAndroid.scheduleNotification(tm, "MiniBikers",	IdiomaManager.IdiomaKey("Torneo_has_started_MB"), IdiomaManager.IdiomaKey("Torneo_has_started_MB"), "Torneo-ON", 1000 + i );
 				tm += 604800;	// sumo 7 dias desde el torneo en cada iteración		
 			}
 
