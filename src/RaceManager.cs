@@ -2493,7 +2493,6 @@ public class RaceManager : MonoBehaviour
 		yield return new WaitForSeconds(1f);
 
 		// Valores para la animación numérica del dinero durante 1.5 segundos
-		int nIni = GameManager.monedas;
 		int nFin = GameManager.monedas + premio;
 		
 		int numFrames = (int)(1.5f / Time.deltaTime);

@@ -2727,7 +2727,6 @@ public class carComponent : MonoBehaviour
 		float delay = 0.2f;
 		PowerUp_Activado = true;
 
-		Vector3 fwd = AI_PowerUp.TransformDirection (-Vector3.right);
 		//Suena Bala
 		if(GameManager.Sonido_Status)
 		{
@@ -2877,7 +2876,6 @@ public class carComponent : MonoBehaviour
 
 			PowerUp_Activado = true;
 
-			Vector3 fwd = AI_PowerUp.TransformDirection (-Vector3.right);
 			//Suena Hielo
 			if (GameManager.Sonido_Status) {
 				if (!StartGame.MiniBikers) {
