@@ -2541,9 +2541,8 @@ public class RaceManager : MonoBehaviour
 				LoadParameters.numStars, 
 				LoadParameters.record);
 			
-			// Las estrellas nuevas que la animación no llegó a sumar
-			GameManager.estrellas = Mathf.Max(GameManager.estrellas, numActualStart + numStarsToSave);
-			GetSetPlayerPrefs.SetDatosPrincipales(GameManager.estrellas, GameManager.patrocinios, gameManagerMonedasAux);
+			// Se graban también las estrellas nuevas que la animación aún no ha sumado
+			GetSetPlayerPrefs.SetDatosPrincipales(Mathf.Max(GameManager.estrellas, numActualStart + numStarsToSave), GameManager.patrocinios, gameManagerMonedasAux);
 
 			GetSetPlayerPrefs.SetGenericPlayerPref("PosNavegadorTorneos", GameManager.nivel + 1);
 
@@ -2572,6 +2571,9 @@ public class RaceManager : MonoBehaviour
 		{
 			GameManager.monedas = gameManagerMonedasAux;
 			GetSetPlayerPrefs.SetGenericPlayerPref("Monedas", GameManager.monedas);
+
+			// Las estrellas nuevas que la animación no llegó a sumar
+			GameManager.estrellas = Mathf.Max(GameManager.estrellas, numActualStart + numStarsToSave);
 
 			GrabarDatosFinCarrera();
 		}

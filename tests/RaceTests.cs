@@ -219,12 +219,16 @@ public class RaceTests
 		Assert.Equal("", Errores());
 	}
 
-	[Fact]
-	public void Fin_ContinuarAntesDeLasEstrellas_LasGuarda()
+	// Continue pressed at once, or once the three stars have shown: each new star counts once
+	[Theory]
+	[InlineData(0)]
+	[InlineData(400)]
+	public void Fin_ContinuarConOSinLasEstrellas_LasGuardaUnaVez(int espera)
 	{
 		Carrera(GameManager.Tipos_Carrera.Normal, true);
 		Salida();
 		Meta();
+		Juego.Frames(espera);
 		RaceManager.RaceManagerScript.llamaA_FinCarrera();
 		Assert.Equal(3, PlayerPrefs.GetInt("Estrellas"));
 	}
